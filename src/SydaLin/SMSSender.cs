@@ -126,7 +126,7 @@ namespace SydaLin
 		{
 			// Light mode is rejected before any argument checks, so it fails even with valid
 			// input.
-			if (XInitializer.Mode.Light == Initializer.Mode)
+			if (XInitializer.Keeper.Light == Initializer.Mode)
 				throw new InvalidOperationException("В режиме Light отправка SMS-сообщений не поддерживается!");
 
 			if (string.IsNullOrEmpty(number))

@@ -59,10 +59,10 @@ namespace SydaLin
             {
                 XmlParser question = new XmlParser(QUESTION);
 
-                // In X9 mode the request carries the caller's id and a signature over the caller
+                // In Classic mode the request carries the caller's id and a signature over the caller
                 // id and passport id, and asks for mode 1; otherwise it is sent unsigned with mode
                 // 0.
-                if (Initializer.Mode == XInitializer.XMode.X9)
+                if (Initializer.Mode == XInitializer.Keeper.Classic)
                 {
                     question["wmid"] = Initializer.Id.ToString();
 

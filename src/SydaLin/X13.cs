@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 
-using XmlParser = SydaLin.X.XmlParser;
 
 namespace SydaLin{
 	/// <summary>
@@ -33,7 +32,7 @@ namespace SydaLin{
         var reqn = Initializer.GetId().ToString();
         question["reqn"] = reqn;
         // In light mode wmid and sign remain empty.
-        if(XInitializer.Keeper.NonLight == Initializer.Mode){
+        if(XInitializer.Keeper.Classic == Initializer.Mode){
           question["wmid"] = Initializer.Id.ToString();
           // Signed string is the operation number then request number, formatted invariantly to
           // match the sent wmtranid.

@@ -3,7 +3,6 @@ using System.Diagnostics;
 
 using SydaLin.Types;
 
-using XmlParser = SydaLin.X.XmlParser;
 using XInitializer = SydaLin.X.XInitializer;
 
 namespace SydaLin{
@@ -51,7 +50,7 @@ namespace SydaLin{
       lock(point){
         var reqn = Initializer.GetId().ToString();
         question["reqn"] = reqn;
-        if(XInitializer.Keeper.NonLight == Initializer.Mode){
+        if(XInitializer.Keeper.Classic == Initializer.Mode){
           question["wmid"] = Initializer.Id.ToString();
           // The signature covers receiver, request number, text and caption in that order, after
           // cleaning, so it matches what is sent.

@@ -152,7 +152,7 @@ namespace DorvaTo.BusinessTools
 
             // Natural persons get no Organization group. Every other status also gets the
             // basis-of-authority row, and INN moves from PersonalData to Organization.
-            if (_certificate.CType == SydaLin.Types.Certificate.Status.Natural)
+            if (_certificate.CType == SydaLin.Types.Certificate.Status.PrivatePerson)
             {
                 // WMID is always shown as verified because no lock is stored for it.
                 addItem("WMID", _certificate.Id.ToString(), SydaLin.Types.Certificate.CheckLock.Verify, "GeneralInformation");

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using DorvaTo.BusinessTools.RenroVo;
 using SydaLin.Types;
-using SydaLin.Types.Purse;
+using PurseType = SydaLin.Types.Purse.PurseType;
 
 namespace DorvaTo.BusinessTools {
     public class CreatePurseForm : Form {
@@ -19,15 +19,15 @@ namespace DorvaTo.BusinessTools {
             }
             public override string ToString() {
                 switch (PType) {
-                    case PurseType.WMZ: return "WMZ — эквивалент USD";
-                    case PurseType.WME: return "WME — эквивалент EUR";
-                    case PurseType.WMY: return "WMY — эквивалент UZS";
-                    case PurseType.WMR: return "WMR — эквивалент RUB";
-                    case PurseType.WMU: return "WMU — эквивалент UAH";
-                    case PurseType.WMB: return "WMB — эквивалент BYR";
-                    case PurseType.WMG: return "WMG — эквивалент 1-го грамма золота";
-                    case PurseType.WMD: return "WMD — эквивалент WMZ (для продаж в долг)";
-                    case PurseType.WMC: return "WMC — эквивалент WMZ (для покупок в долг)";
+                    case PurseType.Z: return "WMZ — эквивалент USD";
+                    case PurseType.E: return "WME — эквивалент EUR";
+                    case PurseType.Y: return "WMY — эквивалент UZS";
+                    case PurseType.R: return "WMR — эквивалент RUB";
+                    case PurseType.U: return "WMU — эквивалент UAH";
+                    case PurseType.B: return "WMB — эквивалент BYR";
+                    case PurseType.G: return "WMG — эквивалент 1-го грамма золота";
+                    case PurseType.D: return "WMD — эквивалент WMZ (для продаж в долг)";
+                    case PurseType.C: return "WMC — эквивалент WMZ (для покупок в долг)";
                     // Every PurseType value is added to the combo box on load and displayed
                     // through ToString. A new enum member without a case here makes the list throw
                     // when it renders.

@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using System.Xml;
-using SydaLin.Types.Purse;
 
 namespace SydaLin.Types {
     /// <summary>
@@ -13,7 +12,7 @@ namespace SydaLin.Types {
         private Int64 _ts;
         private Int64 _orderId;
         private WmId _storeWmId;
-        private Purse.Purse _storePurse;
+        private Purse _storePurse;
         private Amount _amount;
         private String _desc;
         private String _address;
@@ -40,7 +39,7 @@ namespace SydaLin.Types {
             get { return _storeWmId; }
         }
 
-        public Purse.Purse StorePurse {
+        public Purse StorePurse {
             get { return _storePurse; }
         }
 
@@ -90,7 +89,7 @@ namespace SydaLin.Types {
             _ts = Int64.Parse(node.Attributes["ts"].Value, CultureInfo.InvariantCulture.NumberFormat);
             _orderId = Int64.Parse(node.SelectSingleNode("orderid").InnerText, CultureInfo.InvariantCulture.NumberFormat);
             _storeWmId = WmId.Parse(node.SelectSingleNode("storewmid").InnerText);
-            _storePurse = Purse.Purse.Parse(node.SelectSingleNode("storepurse").InnerText);
+            _storePurse = Purse.Parse(node.SelectSingleNode("storepurse").InnerText);
             _amount = Amount.Parse(node.SelectSingleNode("amount").InnerText);
             _desc = node.SelectSingleNode("desc").InnerText;
             _address = node.SelectSingleNode("address").InnerText;

@@ -22,5 +22,18 @@ namespace DorvaTo.BusinessTools.Properties {
                 return ((string)(this["PellaNix_ru_dorvato_sms_SMSSenderSvc"]));
             }
         }
+
+        /// <summary>
+        /// Base address of the payment system's servers; when set, Transmitter keeps each
+        /// address's path and swaps scheme, host and port for it. Empty: the code's own addresses.
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string ServerBaseAddress {
+            get {
+                return ((string)(this["ServerBaseAddress"]));
+            }
+        }
     }
 }
