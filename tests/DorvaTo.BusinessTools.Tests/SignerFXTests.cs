@@ -15,7 +15,7 @@ namespace DorvaTo.BusinessTools.Tests
 		private const string WmId = "123456789012";
 		private const string Password = "keypass1";
 
-		private static byte[] KeyFile()
+		internal static byte[] KeyFile()
 		{
 			return File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "test.kwm"));
 		}
@@ -72,7 +72,11 @@ namespace DorvaTo.BusinessTools.Tests
 		public void SignatureChecksOutWithPublicExponent()
 		{
 			string text = "Проверка 42";
-			string sign = new Signer(new Extractor(KeyFile(), WmId, Password).Keys).Sign(text);
+			CheckSignature(text, new Signer(new Extractor(KeyFile(), WmId, Password).Keys).Sign(text));
+		}
+
+		internal static void CheckSignature(string text, string sign)
+		{
 			Assert.Matches("^[0-9a-f]{132}$", sign);
 
 			// 33 words of 4 hex digits, lowest first.

@@ -9,7 +9,7 @@ namespace SydaLin.Types
 	/// </summary>
 	[Serializable]
 	[System.Diagnostics.DebuggerNonUserCode]
-	public struct Amount
+	public struct Amount : System.Xml.Serialization.IXmlSerializable
 	{
 		private decimal _value;
 
@@ -45,5 +45,27 @@ namespace SydaLin.Types
 		{
 			return _value.ToString("0.##", CultureInfo.InvariantCulture);
 		}
+
+		#region IXmlSerializable
+
+		/// <summary>
+		/// The settings file keeps the value as its text.
+		/// </summary>
+		System.Xml.Schema.XmlSchema System.Xml.Serialization.IXmlSerializable.GetSchema()
+		{
+			return null;
+		}
+
+		void System.Xml.Serialization.IXmlSerializable.ReadXml(System.Xml.XmlReader reader)
+		{
+			this = Parse(reader.ReadElementContentAsString());
+		}
+
+		void System.Xml.Serialization.IXmlSerializable.WriteXml(System.Xml.XmlWriter writer)
+		{
+			writer.WriteString(ToString());
+		}
+
+		#endregion
 	}
 }

@@ -8,7 +8,7 @@ namespace SydaLin.Types
 	/// </summary>
 	[Serializable]
 	[System.Diagnostics.DebuggerNonUserCode]
-	public struct Purse
+	public struct Purse : System.Xml.Serialization.IXmlSerializable
 	{
 		public enum PurseType
 		{
@@ -90,5 +90,27 @@ namespace SydaLin.Types
 		{
 			return TypeToLetter(_type) + _number.ToString("D12", CultureInfo.InvariantCulture);
 		}
+
+		#region IXmlSerializable
+
+		/// <summary>
+		/// The settings file keeps the value as its text.
+		/// </summary>
+		System.Xml.Schema.XmlSchema System.Xml.Serialization.IXmlSerializable.GetSchema()
+		{
+			return null;
+		}
+
+		void System.Xml.Serialization.IXmlSerializable.ReadXml(System.Xml.XmlReader reader)
+		{
+			this = Parse(reader.ReadElementContentAsString());
+		}
+
+		void System.Xml.Serialization.IXmlSerializable.WriteXml(System.Xml.XmlWriter writer)
+		{
+			writer.WriteString(ToString());
+		}
+
+		#endregion
 	}
 }

@@ -8,7 +8,7 @@ namespace SydaLin.Types
 	/// </summary>
 	[Serializable]
 	[System.Diagnostics.DebuggerNonUserCode]
-	public struct WmId
+	public struct WmId : System.Xml.Serialization.IXmlSerializable
 	{
 		private const int LENGTH = 12;
 
@@ -63,5 +63,27 @@ namespace SydaLin.Types
 		{
 			return _value.ToString("D12", CultureInfo.InvariantCulture);
 		}
+
+		#region IXmlSerializable
+
+		/// <summary>
+		/// The settings file keeps the value as its text.
+		/// </summary>
+		System.Xml.Schema.XmlSchema System.Xml.Serialization.IXmlSerializable.GetSchema()
+		{
+			return null;
+		}
+
+		void System.Xml.Serialization.IXmlSerializable.ReadXml(System.Xml.XmlReader reader)
+		{
+			this = Parse(reader.ReadElementContentAsString());
+		}
+
+		void System.Xml.Serialization.IXmlSerializable.WriteXml(System.Xml.XmlWriter writer)
+		{
+			writer.WriteString(ToString());
+		}
+
+		#endregion
 	}
 }
