@@ -89,6 +89,20 @@ namespace DorvaTo.Stub
 			}
 			foreach (var f in root.Elements("smsfee"))
 				smsFees[(string)f.Attribute("purse")] = Dec((string)f.Attribute("amount"));
+			foreach (var o in root.Elements("transfer"))
+				Move(FindPurse((string)o.Attribute("src")), FindPurse((string)o.Attribute("dst")), Dec((string)o.Attribute("amount")),
+					(string)o.Attribute("desc") ?? "", (byte)((int?)o.Attribute("period") ?? 0), (string)o.Attribute("pcode") ?? "", 0);
+			foreach (var i in root.Elements("invoice"))
+			{
+				var inv = new Invoice
+				{
+					Id = ++seq, OrderId = (long?)i.Attribute("orderid") ?? 0, Customer = (string)i.Attribute("customer"), Store = (string)i.Attribute("store"),
+					Amount = Dec((string)i.Attribute("amount")), Desc = (string)i.Attribute("desc") ?? "", Address = (string)i.Attribute("address") ?? "",
+					Period = (byte)((int?)i.Attribute("period") ?? 0), Expiration = (byte)((int?)i.Attribute("expiration") ?? 0), Crt = Now, CustomerPurse = ""
+				};
+				inv.Upd = inv.Crt;
+				invoices.Add(inv);
+			}
 		}
 
 		static string DefaultSeedPath()

@@ -79,7 +79,16 @@ namespace SydaLin
 				parser["trans/desc"] = desc;
 				parser["trans/wminvid"] = invoiceText;
 
-				XmlParser ds = GetAnswer(parser, true);
+				XmlParser ds;
+				try
+				{
+					ds = GetAnswer(parser, true);
+				}
+				catch (WMException ex)
+				{
+					// The server's errors reach the user with the transfer's own texts.
+					throw new DorvaTo.Interfaces.TransExceptions(ex);
+				}
 
 				// The transfer's id is the id attribute of the answer's operation element.
 				return Int64.Parse(ds.GetValue("operation/@id"), CultureInfo.InvariantCulture);

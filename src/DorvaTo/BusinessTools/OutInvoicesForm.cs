@@ -16,6 +16,7 @@ namespace DorvaTo.BusinessTools
 		private UserSettings _userSettings;
 		private List<OutInvoice> _invoiceList;
 		private OutInvoice _outInvoice;
+		private string _fileName;
 		private IContainer components;
 		private MenuStrip mMenuStrip;
 		private ToolStripMenuItem fileToolStripMenuItem;
@@ -87,12 +88,66 @@ namespace DorvaTo.BusinessTools
 			this.saveColumnsOrder();
 		}
 
+		/// <summary>
+		/// Writes to the file chosen last, or asks for one when there is none.
+		/// </summary>
 		private void saveToolStripMenuItem_Click(object sender, EventArgs e)
 		{
+			if (string.IsNullOrEmpty(this._fileName))
+			{
+				this.saveAsToolStripMenuItem_Click(sender, e);
+				return;
+			}
+			this.saveInvoices(this._fileName);
 		}
 
 		private void saveAsToolStripMenuItem_Click(object sender, EventArgs e)
 		{
+			using (SaveFileDialog dialog = new SaveFileDialog())
+			{
+				dialog.Filter = "Книга Excel (*.xml)|*.xml";
+				if (DialogResult.OK != dialog.ShowDialog(this)) return;
+				this._fileName = dialog.FileName;
+			}
+			this.saveInvoices(this._fileName);
+		}
+
+		/// <summary>
+		/// The shown invoices, a row each, under a header row of the shown columns in their order.
+		/// </summary>
+		private void saveInvoices(string fileName)
+		{
+			List<DataGridViewColumn> columns = new List<DataGridViewColumn>();
+			foreach (DataGridViewColumn column in this.mDataGridView.Columns)
+			{
+				if (column.Visible) columns.Add(column);
+			}
+			columns.Sort(delegate(DataGridViewColumn x, DataGridViewColumn y) { return x.DisplayIndex.CompareTo(y.DisplayIndex); });
+			string sheet = this._purse.ToString();
+			Workbook workbook = new Workbook(Environment.UserName, null);
+			workbook.AddWorksheet(sheet);
+			workbook.AddRow(sheet, columns.ConvertAll(delegate(DataGridViewColumn c) { return new Workbook.Cell(c.HeaderText); }).ToArray());
+			foreach (DataGridViewRow row in this.mDataGridView.Rows)
+			{
+				workbook.AddRow(sheet, columns.ConvertAll(delegate(DataGridViewColumn c) { return toCell(row.Cells[c.Index].Value); }).ToArray());
+			}
+			try
+			{
+				workbook.Save(fileName);
+			}
+			catch (Exception ex)
+			{
+				ErrorForm.ShowMessge(this, ex);
+			}
+		}
+
+		private static Workbook.Cell toCell(object value)
+		{
+			if (value is long) return new Workbook.Cell((long)value);
+			if (value is byte) return new Workbook.Cell((long)(byte)value);
+			if (value is Amount) return new Workbook.Cell((decimal)(Amount)value);
+			if (value is WmDateTime) return new Workbook.Cell((DateTime)(WmDateTime)value);
+			return new Workbook.Cell(value == null ? string.Empty : value.ToString());
 		}
 
 		private void exitToolStripMenuItem_Click(object sender, EventArgs e)
@@ -237,6 +292,7 @@ namespace DorvaTo.BusinessTools
 			}
 
 			this.mDataGridView.ColumnHeadersVisible = true;
+			this.saveToolStripMenuItem.Enabled = this.saveAsToolStripMenuItem.Enabled = true;
 		}
 
 		private void mTimer_Tick(object sender, EventArgs e)
