@@ -598,6 +598,7 @@ namespace DorvaTo.Stub
 			Spent(trust, fee.Value);
 			id = ++seq;
 			messages.Add(new Msg { Id = id, From = wmid, To = number, Subject = "SMS", Text = text, Date = Now });
+			Console.WriteLine("SMS " + id.ToString(Inv) + " to " + number + ": " + text);
 			return 0;
 		}
 
