@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using System.Security;
 using System.Security.Cryptography;
+using System.Windows.Forms;
 using DorvaTo.BusinessTools.BO;
 using DorvaTo.BusinessTools.Help;
 using DorvaTo.BusinessTools.RenroVo.Internal;
@@ -53,6 +55,45 @@ namespace DorvaTo.BusinessTools.Tests
 			string container = SaveTestKey("secret1");
 			Initializer.CreateInitializer(WmId.Parse("123456789012"), container, Secure("secret1"));
 			SignerFXTests.CheckSignature("ab", Initializer.Instance.SignerAccessor.GetSign("a", "b"));
+		}
+
+		[Fact]
+		public void SecuritySettingsInstallsTheMissingKeyWithTheLoginPassword()
+		{
+			UserSettings settings = new UserSettings(WmId.Parse("123456789012"), UserSettings.AuthorizationMode.Classic, null);
+			settings.Save(Secure("pass"));
+			BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+			// UserSettings.Instance keeps the first user it loads in this process.
+			FieldInfo loaded = typeof(UserSettings).GetField("_instance", BindingFlags.Static | BindingFlags.NonPublic);
+			loaded.SetValue(null, null);
+			try
+			{
+				using (MainForm main = new MainForm())
+				{
+					((Control)typeof(MainForm).GetField("loginWmIdBox", flags).GetValue(main)).Text = "123456789012";
+					((Control)typeof(MainForm).GetField("passwordTextBox", flags).GetValue(main)).Text = "pass";
+					typeof(MainForm).GetMethod("loginButton_Click", flags).Invoke(main, new object[] { null, EventArgs.Empty });
+					// Registering is for before logging in: a new user's file would be saved over on exit.
+					Assert.False(((ToolStripMenuItem)typeof(MainForm).GetField("newUserToolStripMenuItem", flags).GetValue(main)).Enabled);
+					Exception missing = Assert.Throws<InvalidOperationException>(() => Initializer.Instance.SignerAccessor.GetSign("abc"));
+					Assert.Contains("Настройки/Безопасность", missing.Message);
+
+					string keyFile = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "test.kwm");
+					using (SecuritySettingsForm form = new SecuritySettingsForm(main, (UserSettings)typeof(MainForm).GetField("_settings", flags).GetValue(main)))
+					{
+						Control keyPassword = (Control)typeof(SecuritySettingsForm).GetField("keyPasswordTextBox", flags).GetValue(form);
+						keyPassword.Text = "keypass2";
+						Assert.False(form.installKey(keyFile));
+						keyPassword.Text = "keypass1";
+						Assert.True(form.installKey(keyFile));
+					}
+				}
+			}
+			finally
+			{
+				loaded.SetValue(null, null);
+			}
+			SignerFXTests.CheckSignature("abc", Initializer.Instance.SignerAccessor.GetSign("abc"));
 		}
 
 		[Fact]

@@ -1,13 +1,17 @@
 using System;
+using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Threading;
 using System.Xml;
 using System.Xml.Linq;
+using DorvaTo.BusinessTools.BO;
 using DorvaTo.BusinessTools.Help;
 using DorvaTo.BusinessTools.RenroVo;
 using DorvaTo.BusinessTools.RenroVo.Internal;
@@ -32,9 +36,13 @@ namespace DorvaTo.BusinessTools.Tests
 			Assert.Equal(Certificate.Status.PrivatePerson, passport.CType);
 			Assert.Equal(new[] { Tester, Helper }, passport.WmIds.Select(w => w.Id.ToString()));
 			Assert.Equal("Helper", passport.WmIds[1].NickName);
-			// As IdRequestForm asks for them: the WMID's BL and its linked WMIDs' BL.
-			Assert.Equal(85, new BLResolver().Get(W(Tester)));
-			Assert.Equal(12, new BLResolver().Get(passport.WmIds[1].Id));
+			// As IdRequestForm asks for them: the WMID's BL and its linked WMIDs' BL, and no TL.
+			DoWorkEventArgs work = new DoWorkEventArgs(new object[] { W(Tester), W(Tester), true, false, true, false, false });
+			using (IdRequestForm form = new IdRequestForm(W(Tester)))
+				typeof(IdRequestForm).GetMethod("mBackgroundWorker_DoWork", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, work });
+			List<Levels> levels = (List<Levels>)((object[])work.Result)[1];
+			Assert.Equal(new[] { 85, 12 }, levels.Select(l => l.BL));
+			Assert.Equal(new[] { -1, -1 }, levels.Select(l => l.TL));
 		}
 
 		[Fact]

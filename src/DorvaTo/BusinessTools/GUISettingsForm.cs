@@ -480,7 +480,7 @@ namespace DorvaTo.BusinessTools
 			this.operationCreditCheckBox.Name = "operationCreditCheckBox";
 			this.operationCreditCheckBox.Size = new System.Drawing.Size(62, 17);
 			this.operationCreditCheckBox.TabIndex = 4;
-			this.operationCreditCheckBox.Text = "Расход";
+			this.operationCreditCheckBox.Text = "Приход";
 			this.operationCreditCheckBox.UseVisualStyleBackColor = true;
 			// 
 			// operationDebitCheckBox
@@ -490,7 +490,7 @@ namespace DorvaTo.BusinessTools
 			this.operationDebitCheckBox.Name = "operationDebitCheckBox";
 			this.operationDebitCheckBox.Size = new System.Drawing.Size(63, 17);
 			this.operationDebitCheckBox.TabIndex = 3;
-			this.operationDebitCheckBox.Text = "Приход";
+			this.operationDebitCheckBox.Text = "Расход";
 			this.operationDebitCheckBox.UseVisualStyleBackColor = true;
 			// 
 			// operationPurseCheckBox

@@ -377,7 +377,7 @@ namespace DorvaTo.BusinessTools
 					// The requested id was already added as the first entry.
 					if (x.Id == wmId) continue;
 					int bls = -1;
-					var tls = 1;
+					var tls = -1;
 					if (doBls)
 					{
 						try

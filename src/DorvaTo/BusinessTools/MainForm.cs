@@ -20,6 +20,12 @@ namespace DorvaTo.BusinessTools
 		private UserSettings _settings;
 		private SecureString _password;
 
+		/// <summary>The program password the user logged in with.</summary>
+		internal SecureString Password
+		{
+			get { return _password; }
+		}
+
 		public MainForm()
 		{
 			InitializeComponent();
@@ -67,6 +73,7 @@ namespace DorvaTo.BusinessTools
 			loginPanel.Enabled = false;
 			workPanel.Enabled = true;
 			settingsToolStripMenuItem.Enabled = wmIdToolStripMenuItem.Enabled = purseToolStripMenuItem.Enabled = true;
+			newUserToolStripMenuItem.Enabled = false;
 			Text = "DorvaTo Business Tools — WMID#" + _settings.MasterWmId;
 			setColumnsView();
 			loadColumnsOrder(operationsDataGridView, _settings.OperationDisplayIndexes);

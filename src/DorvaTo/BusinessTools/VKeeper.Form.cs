@@ -3,6 +3,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DorvaTo.BusinessTools.Help;
+using DorvaTo.BusinessTools.Security;
+using DorvaTo.SignerFX;
 
 namespace DorvaTo.BusinessTools
 {
@@ -16,6 +18,8 @@ namespace DorvaTo.BusinessTools
         private Button cancelButton;
         private PictureBox keysPictureBox;
         private OpenFileDialog mOpenFileDialog;
+        private TextBox keyPasswordTextBox;
+        private Button installKeyButton;
 
         public SecuritySettingsForm(MainForm mForm, UserSettings userSettings)
         {
@@ -23,6 +27,40 @@ namespace DorvaTo.BusinessTools
 
             _mForm = mForm;
             _userSettings = userSettings;
+            keyPasswordTextBox.Enabled = installKeyButton.Enabled = UserSettings.AuthorizationMode.Classic == userSettings.Mode;
+        }
+
+        private void installKeyButton_Click(object sender, EventArgs e)
+        {
+            if (DialogResult.OK != mOpenFileDialog.ShowDialog(this))
+                return;
+            if (installKey(mOpenFileDialog.FileName))
+                MessageBox.Show(this, "Ключ DorvaTo Keeper Classic установлен.", Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            else
+                MessageBox.Show(this, "Введен неверный пароль к файлу ключей!", "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
+        /// <summary>
+        /// Reads the key file for the master WMID with the key password and stores the keys under
+        /// the user's container with the password the main window logged in with. False when the
+        /// file can't be read with that WMID and password.
+        /// </summary>
+        internal bool installKey(string fileName)
+        {
+            BKeys keys;
+            try
+            {
+                byte[] keyData = ReadKeysFile.ReadFromName(fileName);
+                keys = new Extractor(keyData, _userSettings.MasterWmId.ToString(), keyPasswordTextBox.Text).Keys;
+                if (keys == null)
+                    throw new ArgumentNullException("keys");
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+            KeySafe.SaveKey(keys, _userSettings.ClassicKeyContainerName, _mForm.Password);
+            return true;
         }
 
 
@@ -55,6 +93,8 @@ namespace DorvaTo.BusinessTools
             this.cancelButton = new Button();
             this.keysPictureBox = new PictureBox();
             this.mOpenFileDialog = new OpenFileDialog();
+            this.keyPasswordTextBox = new TextBox();
+            this.installKeyButton = new Button();
             ((ISupportInitialize)(this.keysPictureBox)).BeginInit();
             this.SuspendLayout();
             // 
@@ -91,6 +131,24 @@ namespace DorvaTo.BusinessTools
             // 
             this.mOpenFileDialog.Filter = "WM Keys' file | *.kwm";
             // 
+            // keyPasswordTextBox
+            // 
+            this.keyPasswordTextBox.Location = new Point(55, 19);
+            this.keyPasswordTextBox.Name = "keyPasswordTextBox";
+            this.keyPasswordTextBox.Size = new Size(140, 20);
+            this.keyPasswordTextBox.TabIndex = 0;
+            this.keyPasswordTextBox.UseSystemPasswordChar = true;
+            // 
+            // installKeyButton
+            // 
+            this.installKeyButton.Location = new Point(201, 17);
+            this.installKeyButton.Name = "installKeyButton";
+            this.installKeyButton.Size = new Size(127, 23);
+            this.installKeyButton.TabIndex = 3;
+            this.installKeyButton.Text = "Установить ключ...";
+            this.installKeyButton.UseVisualStyleBackColor = true;
+            this.installKeyButton.Click += new EventHandler(this.installKeyButton_Click);
+            // 
             // SecuritySettingsForm
             // 
             this.AcceptButton = this.okButton;
@@ -98,6 +156,8 @@ namespace DorvaTo.BusinessTools
             this.AutoScaleMode = AutoScaleMode.Font;
             this.CancelButton = this.cancelButton;
             this.ClientSize = new Size(343, 192);
+            this.Controls.Add(this.installKeyButton);
+            this.Controls.Add(this.keyPasswordTextBox);
             this.Controls.Add(this.keysPictureBox);
             this.Controls.Add(this.cancelButton);
             this.Controls.Add(this.okButton);
@@ -110,6 +170,7 @@ namespace DorvaTo.BusinessTools
             this.Text = "Настройки безопасности";
             ((ISupportInitialize)(this.keysPictureBox)).EndInit();
             this.ResumeLayout(false);
+            this.PerformLayout();
         }
     }
 }
