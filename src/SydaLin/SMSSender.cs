@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Net;
 using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
@@ -211,7 +212,7 @@ namespace SydaLin
 					// The last chain element is the root end of the chain.
 					X509ChainElement rootCertificate = chain.ChainElements[chain.ChainElements.Count - 1];
 
-					if (rootCertificate.Certificate.Equals(_wmRootAuthority))
+					if (rootCertificate.Certificate.RawData.SequenceEqual(_wmRootAuthority.GetRawCertData()))
 						return true;
 
 					throw new WebException(String.Format(null, "Сертификат признан невалидным (издатель {0} не опознан)!", rootCertificate.Certificate.Issuer));

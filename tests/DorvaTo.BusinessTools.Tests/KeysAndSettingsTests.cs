@@ -1,9 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.IO.IsolatedStorage;
 using System.Reflection;
 using System.Security;
 using System.Security.Cryptography;
+using System.Security.Policy;
 using System.Windows.Forms;
+using System.Xml;
 using DorvaTo.BusinessTools.BO;
 using DorvaTo.BusinessTools.Help;
 using DorvaTo.BusinessTools.RenroVo.Internal;
@@ -47,6 +51,14 @@ namespace DorvaTo.BusinessTools.Tests
 			Assert.True(KeySafe.KeyExist(container));
 			KeySafe.ClearKey(container);
 			Assert.False(KeySafe.KeyExist(container));
+			// The program's own store: its assembly is not signed, so its URL names the store.
+			using (IsolatedStorageFile store = IsolatedStorageFile.GetStore(IsolatedStorageScope.User | IsolatedStorageScope.Assembly,
+				null, null, typeof(KeySafe).Assembly.Evidence, typeof(Url)))
+			{
+				Assert.False(store.FileExists(container));
+				KeySafe.ClearSessionKey(container);
+				Assert.False(store.FileExists(container + "_TEMP"));
+			}
 		}
 
 		[Fact]
@@ -103,6 +115,14 @@ namespace DorvaTo.BusinessTools.Tests
 			UserSettings settings = new UserSettings(wmId, UserSettings.AuthorizationMode.Classic, null);
 			settings.AddPurses(null, new List<PurseInfo> { new PurseInfo(Purse.Parse("Z000000000001"), (Amount)12.5m, "мой") });
 			settings.OperationDisplayIndexes = new[] { 2, 1, 0 };
+
+			// A file that decrypts but is no UserSettings says why it can't be read.
+			XmlDocument other = new XmlDocument();
+			other.LoadXml("<Other />");
+			Crypto.Encrypt(other.DocumentElement, Secure("pass"));
+			other.Save(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), wmId + ".xml"));
+			Assert.Throws<InvalidOperationException>(() => UserSettings.Instance(wmId, Secure("pass")));
+
 			settings.Save(Secure("pass"));
 
 			Assert.ThrowsAny<CryptographicException>(() => UserSettings.Instance(wmId, Secure("wrong")));

@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
 using DorvaTo.BusinessTools.BO;
 using DorvaTo.BusinessTools.Help;
 using DorvaTo.BusinessTools.RenroVo;
@@ -79,6 +82,39 @@ namespace DorvaTo.BusinessTools.Tests
 		{
 			Call(() => SendMsgProvider.Send(W(Shop), "Привет", "Текст сообщения"));
 			Assert.Equal(1, Stub.MessageCount(Shop));
+
+			using (SendMessageForm form = new SendMessageForm(null))
+			{
+				form.Show();
+				Field<Control>(form, "wmIdDigitTextBox").Text = Shop;
+				Field<Control>(form, "contentTextBox").Text = "Текст сообщения";
+				Assert.True(Field<Control>(form, "okButton").Enabled);
+				Field<Control>(form, "wmIdDigitTextBox").Text = Shop.Substring(1);
+				Assert.False(Field<Control>(form, "okButton").Enabled);
+			}
+		}
+
+		[Fact]
+		public void TheTransferFormStaysOpenUntilItsTransferIsDone()
+		{
+			using (TransferForm form = new TransferForm(P(TesterZ), new List<Purse> { P(TesterZ) }))
+			{
+				form.Show();
+				Field<Control>(form, "toTextBox").Text = ShopZ;
+				Field<Control>(form, "amountTextBox").Text = "10";
+				Field<Control>(form, "descriptionTextBox").Text = "За товар";
+				Call(() => typeof(TransferForm).GetMethod("okButton_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty }));
+				// "Отмена", Esc and the window's close box all come here while the money is on its way.
+				form.Close();
+				Assert.False(form.IsDisposed);
+				for (int i = 0; i < 1000 && !form.IsDisposed; i++)
+				{
+					Application.DoEvents();
+					Thread.Sleep(10);
+				}
+				Assert.True(form.IsDisposed);
+			}
+			Assert.Equal(990m, Stub.Balance(TesterZ));
 		}
 
 		private sealed class FixedReqnInitializer : X.XInitializer

@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using System.Threading;
 using DorvaTo.BusinessTools.RenroVo.Internal;
 using DorvaTo.Stub;
@@ -63,6 +64,11 @@ namespace DorvaTo.BusinessTools.Tests
 		internal static void Call(Action request)
 		{
 			Call<object>(() => { request(); return null; });
+		}
+
+		internal static T Field<T>(object owner, string name)
+		{
+			return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
 		}
 
 		internal static WmId W(string wmid) { return WmId.Parse(wmid); }

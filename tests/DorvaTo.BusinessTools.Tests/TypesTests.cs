@@ -107,6 +107,8 @@ namespace DorvaTo.BusinessTools.Tests
 			Assert.Equal(new uint[] { 0, 0, 2 }, (uint[])(sum << 1 << 32));
 			Assert.Throws<ArgumentException>(() => (ExtendedUInt32Array)new uint[] { 1 } - (ExtendedUInt32Array)new uint[] { 2 });
 			Assert.Throws<ArgumentOutOfRangeException>(() => sum << 2);
+			Assert.True((ExtendedUInt32Array)new uint[] { 5 } <= (ExtendedUInt32Array)new uint[] { 5, 0 });
+			Assert.False((ExtendedUInt32Array)new uint[] { 6 } <= (ExtendedUInt32Array)new uint[] { 5 });
 		}
 
 		[Fact]

@@ -193,8 +193,8 @@ namespace DorvaTo.BusinessTools
                 addItem("Кем выдан", _certificate.PByWhom, _certificate.PByWhomLock, "PassportData");
                 addItem("Дата рождения", _certificate.BDate, _certificate.BDayLock, "PassportData");
                 addItem("Место рождения", _certificate.BPlace, _certificate.BPlaceLock, "PassportData");
-                addItem("Страна регистрации", _certificate.RCountry, _certificate.PCountryLock, "PassportData");
-                addItem("Город регистрации", _certificate.RCity, _certificate.PCityLock, "PassportData");
+                addItem("Страна регистрации", _certificate.RCountry, _certificate.RCountryLock, "PassportData");
+                addItem("Город регистрации", _certificate.RCity, _certificate.RCityLock, "PassportData");
                 addItem("Адрес регистрации", _certificate.RAdres, _certificate.RAdresLock, "PassportData");
 
                 addItem("Контактный тел.", _certificate.Phone, _certificate.PhoneLock, "ContactList");
@@ -243,8 +243,8 @@ namespace DorvaTo.BusinessTools
                 addItem("Кем выдан", _certificate.PByWhom, _certificate.PByWhomLock, "PassportData");
                 addItem("Дата рождения", _certificate.BDate, _certificate.BDayLock, "PassportData");
                 addItem("Место рождения", _certificate.BPlace, _certificate.BPlaceLock, "PassportData");
-                addItem("Страна регистрации", _certificate.RCountry, _certificate.PCountryLock, "PassportData");
-                addItem("Город регистрации", _certificate.RCity, _certificate.PCityLock, "PassportData");
+                addItem("Страна регистрации", _certificate.RCountry, _certificate.RCountryLock, "PassportData");
+                addItem("Город регистрации", _certificate.RCity, _certificate.RCityLock, "PassportData");
                 addItem("Адрес регистрации", _certificate.RAdres, _certificate.RAdresLock, "PassportData");
 
                 addItem("Контактный тел.", _certificate.Phone, _certificate.PhoneLock, "ContactList");

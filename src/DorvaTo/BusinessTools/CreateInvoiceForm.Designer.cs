@@ -362,6 +362,7 @@ namespace DorvaTo.BusinessTools
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Выписка счета";
             this.Load += new System.EventHandler(this.CreateInvoiceForm_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.CreateInvoiceForm_FormClosing);
             this.mPanel.ResumeLayout(false);
             this.mPanel.PerformLayout();
             this.protectionGroupBox.ResumeLayout(false);

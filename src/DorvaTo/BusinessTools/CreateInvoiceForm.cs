@@ -219,6 +219,14 @@ namespace DorvaTo.BusinessTools
             Close();
         }
 
+        private void CreateInvoiceForm_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // A sent request cannot be called back, so the form stays open while the worker runs;
+            // its completion closes the form or shows the error.
+            if (mBackgroundWorker.IsBusy)
+                e.Cancel = true;
+        }
+
         /// <summary>
         /// Рабочий метод BackgroundWorker.
         /// </summary>

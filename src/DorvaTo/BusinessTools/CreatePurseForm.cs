@@ -174,6 +174,7 @@ namespace DorvaTo.BusinessTools {
             StartPosition = FormStartPosition.CenterScreen;
             Text = "Создание нового кошелька";
             Load += new EventHandler(CreatePurseForm_Load);
+            FormClosing += new FormClosingEventHandler(CreatePurseForm_FormClosing);
             mPanel.ResumeLayout(false);
             mPanel.PerformLayout();
             mStatusStrip.ResumeLayout(false);
@@ -218,6 +219,14 @@ namespace DorvaTo.BusinessTools {
 
         private void cancelButton_Click(object sender, EventArgs e) {
             Close();
+        }
+
+        private void CreatePurseForm_FormClosing(object sender, FormClosingEventArgs e) {
+            // A sent request cannot be called back, so the form stays open while the worker runs;
+            // its completion closes the form or shows the error.
+            if (mBackgroundWorker.IsBusy) {
+                e.Cancel = true;
+            }
         }
 
         /// <summary>

@@ -374,6 +374,7 @@ namespace DorvaTo.BusinessTools
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Установить доверие";
             this.Load += new System.EventHandler(this.CreateTrustForm_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.CreateTrustForm_FormClosing);
             this.mPanel.ResumeLayout(false);
             this.mPanel.PerformLayout();
             this.limitsGroupBox.ResumeLayout(false);
@@ -573,6 +574,14 @@ namespace DorvaTo.BusinessTools
         private void cancelButton_Click(object sender, EventArgs e)
         {
             Close();
+        }
+
+        private void CreateTrustForm_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // A sent request cannot be called back, so the form stays open while the worker runs;
+            // its completion closes the form or shows the error.
+            if (mBackgroundWorker.IsBusy)
+                e.Cancel = true;
         }
 
         private void mBackgroundWorker_DoWork(object sender, DoWorkEventArgs e)

@@ -78,7 +78,7 @@ namespace DorvaTo.BusinessTools
             // For a WMException the service Xml is added to the details.
             if (e is WMException)
             {
-                extendedInformation = extendedInformation + e + "\r\n" + ((WMException)e).Xml;
+                extendedInformation = extendedInformation + "\r\n" + ((WMException)e).Xml;
             }
             ErrorForm.ShowMessge(window, e.Message, extendedInformation);
         }
@@ -96,6 +96,7 @@ namespace DorvaTo.BusinessTools
             {
                 form.ShowDialog();
             }
+            form.Dispose();
         }
     }
 }

@@ -454,6 +454,7 @@ namespace DorvaTo.BusinessTools
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Оплатить счет";
             this.Load += new System.EventHandler(this.PayInvoiceForm_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.PayInvoiceForm_FormClosing);
             this.infoGroupBox.ResumeLayout(false);
             this.infoGroupBox.PerformLayout();
             this.mPanel.ResumeLayout(false);
@@ -608,6 +609,14 @@ namespace DorvaTo.BusinessTools
         private void cancelButton_Click(object sender, EventArgs e)
         {
             this.Close();
+        }
+
+        private void PayInvoiceForm_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // A sent request cannot be called back, so the form stays open while the worker runs;
+            // its completion closes the form or shows the error.
+            if (this.mBackgroundWorker.IsBusy)
+                e.Cancel = true;
         }
 
         private void mBackgroundWorker_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)

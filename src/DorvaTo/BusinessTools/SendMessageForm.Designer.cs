@@ -187,6 +187,7 @@ namespace DorvaTo.BusinessTools
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Отправить сообщение";
             this.Load += new System.EventHandler(this.SendMessageForm_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.SendMessageForm_FormClosing);
             this.mStatusStrip.ResumeLayout(false);
             this.mStatusStrip.PerformLayout();
             this.mPanel.ResumeLayout(false);

@@ -75,6 +75,9 @@ namespace DorvaTo.BusinessTools
                 subjectTextBox.Enabled = false;
                 contentTextBox.Enabled = false;
             }
+
+            // Send is re-checked here too, so an identifier cut short disables it.
+            contentTextBox_TextChanged(this, EventArgs.Empty);
         }
 
         /// <summary>
@@ -134,6 +137,14 @@ namespace DorvaTo.BusinessTools
         private void cancelButton_Click(object sender, EventArgs e)
         {
             Close();
+        }
+
+        private void SendMessageForm_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // A sent request cannot be called back, so the form stays open while the worker runs;
+            // its completion closes the form or shows the error.
+            if (mBackgroundWorker.IsBusy)
+                e.Cancel = true;
         }
 
         /// <summary>

@@ -116,6 +116,10 @@ namespace DorvaTo.BusinessTools
                 messageTextBox.MaxLength = SMS_SIZE;
             } else {
                 messageTextBox.MaxLength = 70;
+                // MaxLength does not shorten text already typed.
+                if (messageTextBox.TextLength > 70) {
+                    messageTextBox.Text = messageTextBox.Text.Substring(0, 70);
+                }
             }
         }
 
@@ -149,6 +153,14 @@ namespace DorvaTo.BusinessTools
         private void cancelButton_Click(object sender, EventArgs e)
         {
             this.Close();
+        }
+
+        private void SendSMSForm_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // A sent request cannot be called back, so the form stays open while the worker runs;
+            // its completion closes the form or shows the error.
+            if (this.mBackgroundWorker.IsBusy)
+                e.Cancel = true;
         }
 
         #region Реализация работы в отдельном потоке
@@ -410,6 +422,7 @@ namespace DorvaTo.BusinessTools
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Отправить SMS-сообщение";
             this.Load += new System.EventHandler(this.SendSMSForm_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.SendSMSForm_FormClosing);
             this.mPanel.ResumeLayout(false);
             this.mPanel.PerformLayout();
             this.mStatusStrip.ResumeLayout(false);

@@ -169,6 +169,14 @@ namespace DorvaTo.BusinessTools
 			{
 			Close();
 			}
+
+		private void TransferForm_FormClosing(object sender, FormClosingEventArgs e)
+			{
+			// A sent request cannot be called back, so the form stays open while the worker runs;
+			// its completion closes the form or shows the error.
+			if (mBackgroundWorker.IsBusy)
+				e.Cancel = true;
+			}
 		
 		#endregion
 
@@ -530,6 +538,7 @@ namespace DorvaTo.BusinessTools
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "Перевод средств";
 			this.Load += new System.EventHandler(this.TransferForm_Load);
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.TransferForm_FormClosing);
 			this.mPanel.ResumeLayout(false);
 			this.mPanel.PerformLayout();
 			this.protectionGroupBox.ResumeLayout(false);

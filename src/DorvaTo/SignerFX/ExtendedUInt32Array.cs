@@ -166,7 +166,7 @@ namespace DorvaTo.SignerFX
 
         public static Boolean operator <=(ExtendedUInt32Array lhs, ExtendedUInt32Array rhs)
         {
-            return !(lhs >= rhs);
+            return rhs >= lhs;
         }
 
         /// <summary>

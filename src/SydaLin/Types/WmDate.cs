@@ -15,18 +15,17 @@ namespace SydaLin.Types
         private static readonly DateTime winterTimeStart;
         static WmDate()
         {
-            // Going back DayOfWeek days from 1 April gives the last Sunday of March, or 1 April
-            // itself when it is a Sunday. For 2015, 1 April is a Wednesday (3), which gives 29
-            // March at 02:00.
+            // Going back DayOfWeek days from the day before 1 April gives the last Sunday of
+            // March. For 2015, 31 March is a Tuesday (2), which gives 29 March at 02:00.
             DateTime firstDayOfSummer = new DateTime(DateTime.Now.Year, 04, 01);
-            int numOfDay = (int)firstDayOfSummer.DayOfWeek;
-            DateTime lastSunday = firstDayOfSummer.AddDays(-numOfDay);
+            int numOfDay = (int)firstDayOfSummer.AddDays(-1).DayOfWeek;
+            DateTime lastSunday = firstDayOfSummer.AddDays(-1 - numOfDay);
             summerTimeStart = lastSunday.AddHours(2);
 
             // The same rule from 1 November gives the last Sunday of October at 03:00.
             DateTime firstDayOfWinter = new DateTime(DateTime.Now.Year, 11, 01);
-            numOfDay = (int)firstDayOfWinter.DayOfWeek;
-            lastSunday = firstDayOfWinter.AddDays(-numOfDay);
+            numOfDay = (int)firstDayOfWinter.AddDays(-1).DayOfWeek;
+            lastSunday = firstDayOfWinter.AddDays(-1 - numOfDay);
             winterTimeStart = lastSunday.AddHours(3);
         }
 

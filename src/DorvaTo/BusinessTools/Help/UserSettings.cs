@@ -543,6 +543,7 @@ namespace DorvaTo.BusinessTools.Help
                             {
                                 sreader.Close();
                             }
+                            throw;
                         }
                     }
                 }

@@ -168,7 +168,8 @@ namespace DorvaTo.BusinessTools.Security
                 
                 // 20 random bytes, none of them zero. Each call makes a new session password, so
                 // only the newest one matches the temp entry.
-                RandomNumberGenerator.Create().GetNonZeroBytes(fullPasswordTemp);
+                using (RandomNumberGenerator random = RandomNumberGenerator.Create())
+                    random.GetNonZeroBytes(fullPasswordTemp);
 
                 fullPasswordTemptemp = new byte[fullPasswordTemp.Length + systemPassword.Length];
                 Array.Copy(fullPasswordTemp, 0, fullPasswordTemptemp, 0, fullPasswordTemp.Length);

@@ -47,12 +47,11 @@ namespace DorvaTo.BusinessTools.Security
             // decrypt them.
             byte[] encIV = ProtectedData.Protect(iv, salt, DataProtectionScope.CurrentUser);
 
-            // Open the isolated store, and write to it.
-            IsolatedStorageFile storage = IsolatedStorageFile.GetUserStoreForAssembly();
-
             // File layout: three Int32 lengths (salt, key, IV), then the salt, key and IV bytes.
             // LoadKeyAndIVFromStorage reads in exactly this order. Example: 12 header bytes + 6
             // salt bytes + both ciphertexts.
+            // Open the isolated store, and write to it.
+            using (IsolatedStorageFile storage = IsolatedStorageFile.GetUserStoreForAssembly())
             using (BinaryWriter writer = new BinaryWriter(
                 new IsolatedStorageFileStream(name, FileMode.OpenOrCreate, storage)))
             {
@@ -81,8 +80,7 @@ namespace DorvaTo.BusinessTools.Security
             byte[] iv;
 
             // Open the isolated store, and retrieve the key.
-            IsolatedStorageFile storage = IsolatedStorageFile.GetUserStoreForAssembly();
-
+            using (IsolatedStorageFile storage = IsolatedStorageFile.GetUserStoreForAssembly())
             using (BinaryReader reader = new BinaryReader(
                 new IsolatedStorageFileStream(name, FileMode.Open, storage)))
             {
@@ -133,11 +131,10 @@ namespace DorvaTo.BusinessTools.Security
             // Encrypt the data using the DPAPI.
             byte[] encData = ProtectedData.Protect(data, salt, DataProtectionScope.CurrentUser);
 
-            // Open the isolated store, and write to it.
-            IsolatedStorageFile storage = IsolatedStorageFile.GetUserStoreForAssembly();
-
             // This layout has only two Int32 lengths (salt, data), so such a file must be read
             // with LoadDataFromStorage, not the key/IV loader.
+            // Open the isolated store, and write to it.
+            using (IsolatedStorageFile storage = IsolatedStorageFile.GetUserStoreForAssembly())
             using (BinaryWriter writer = new BinaryWriter(
                 new IsolatedStorageFileStream(name, FileMode.OpenOrCreate, storage)))
             {
@@ -163,8 +160,7 @@ namespace DorvaTo.BusinessTools.Security
             byte[] retVal;
 
             // Open the isolated store, and retrieve the data.
-            IsolatedStorageFile storage = IsolatedStorageFile.GetUserStoreForAssembly();
-
+            using (IsolatedStorageFile storage = IsolatedStorageFile.GetUserStoreForAssembly())
             using (BinaryReader reader = new BinaryReader(
                 new IsolatedStorageFileStream(name, FileMode.Open, storage)))
             {
@@ -197,12 +193,10 @@ namespace DorvaTo.BusinessTools.Security
         {
             if (string.IsNullOrEmpty(name)) throw new ArgumentNullException("name");
 
-            IsolatedStorageFile storage = IsolatedStorageFile.GetUserStoreForAssembly();
-
-            using (BinaryWriter writer = new BinaryWriter(
-                new IsolatedStorageFileStream(name, FileMode.OpenOrCreate, storage)))
+            using (IsolatedStorageFile storage = IsolatedStorageFile.GetUserStoreForAssembly())
             {
-                writer.Write(0);
+                if (storage.FileExists(name))
+                    storage.DeleteFile(name);
             }
         }
 
@@ -215,11 +209,12 @@ namespace DorvaTo.BusinessTools.Security
             byte[] randBytes;
             randBytes = new byte[length];
             // Create a new random number generator.
-            RNGCryptoServiceProvider rand =
-                new RNGCryptoServiceProvider();
-
-            // Fill the buffer with random bytes.
-            rand.GetBytes(randBytes);
+            using (RNGCryptoServiceProvider rand =
+                new RNGCryptoServiceProvider())
+            {
+                // Fill the buffer with random bytes.
+                rand.GetBytes(randBytes);
+            }
             return randBytes;
         }
     }
