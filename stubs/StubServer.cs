@@ -753,7 +753,7 @@ namespace DorvaTo.Stub
 		{
 			var april = new DateTime(DateTime.Now.Year, 4, 1);
 			var november = new DateTime(DateTime.Now.Year, 11, 1);
-			return d > april.AddDays(-(int)april.DayOfWeek).AddHours(2) && d < november.AddDays(-(int)november.DayOfWeek).AddHours(3);
+			return d > april.AddDays(-1 - (int)april.AddDays(-1).DayOfWeek).AddHours(2) && d < november.AddDays(-1 - (int)november.AddDays(-1).DayOfWeek).AddHours(3);
 		}
 
 		// Server time: UTC+3, plus one hour inside summer time, as WmDateTime reckons it.

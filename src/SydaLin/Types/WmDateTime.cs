@@ -17,9 +17,9 @@ namespace SydaLin.Types
 		{
 			// The same bounds as WmDate: the last Sunday of March at 02:00 and of October at 03:00.
 			DateTime firstDayOfSummer = new DateTime(DateTime.Now.Year, 04, 01);
-			summerTimeStart = firstDayOfSummer.AddDays(-(int)firstDayOfSummer.DayOfWeek).AddHours(2);
+			summerTimeStart = firstDayOfSummer.AddDays(-1 - (int)firstDayOfSummer.AddDays(-1).DayOfWeek).AddHours(2);
 			DateTime firstDayOfWinter = new DateTime(DateTime.Now.Year, 11, 01);
-			winterTimeStart = firstDayOfWinter.AddDays(-(int)firstDayOfWinter.DayOfWeek).AddHours(3);
+			winterTimeStart = firstDayOfWinter.AddDays(-1 - (int)firstDayOfWinter.AddDays(-1).DayOfWeek).AddHours(3);
 		}
 
 		private const string TEMPL = "yyyyMMdd HH:mm:ss";
