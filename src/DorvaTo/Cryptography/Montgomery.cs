@@ -27,11 +27,11 @@ namespace DorvaTo.Cryptography
 			// The value must be odd. Each Newton step doubles the correct low bits, and three
 			// steps reach all 32. The negation gives -value⁻¹ mod 2³². For example, Inverse(1)
 			// returns 0xFFFFFFFF.
-			uint num0 = ((value + 2 & 4) << 1) + value;
-			num0 *= 2 - (value * num0);
-			num0 *= 2 - (value * num0);
-			num0 *= 2 - (value * num0);
-			return unchecked((uint)-num0);
+			uint inverse = ((value + 2 & 4) << 1) + value;
+			inverse *= 2 - (value * inverse);
+			inverse *= 2 - (value * inverse);
+			inverse *= 2 - (value * inverse);
+			return unchecked((uint)-inverse);
 			}
 		/// <summary>
 		/// Conducts Montgomery multiplication (for little-endian notation)
@@ -44,36 +44,36 @@ namespace DorvaTo.Cryptography
 			{
 			// x and y must have at least as many words as m's significant length.
 			int mLength = ArithmeticKernel.Significance(m);
-			uint[] uint0 = new uint[mLength + 1];
+			uint[] result = new uint[mLength + 1];
 			// Factors below are splitted into the different calculations
 			// to fit current ones to UInt32
 			for (int i = 0; i < mLength; i++)
 				{
-				// q is chosen so that the low word of uint0 + x[i]·y + q·m is zero. That lets the
+				// q is chosen so that the low word of result + x[i]·y + q·m is zero. That lets the
 				// result shift down one word, as in the write to j-1.
-				uint num = (uint)((uint0[0] + (ulong)x[i] * y[0]) * mQ);
-				ulong num0 = (ulong)x[i] * y[0];
-				ulong num1 = (ulong)num * m[0];
+				uint q = (uint)((result[0] + (ulong)x[i] * y[0]) * mQ);
+				ulong xy = (ulong)x[i] * y[0];
+				ulong qm = (ulong)q * m[0];
 				// Low halves are summed in 64 bits. All high halves and carries are collected in
-				// num3.
-				ulong num2 = (ulong)uint0[0] + (uint)num0 + (uint)num1;
-				ulong num3 = (num0 >> BITS) + (num1 >> BITS) + (num2 >> BITS);
+				// carry.
+				ulong lowSum = (ulong)result[0] + (uint)xy + (uint)qm;
+				ulong carry = (xy >> BITS) + (qm >> BITS) + (lowSum >> BITS);
 				for (int j = 1; j < mLength; j++)
 					{
-					num0 = (ulong)x[i] * y[j];
-					num1 = (ulong)num * m[j];
-					num2 = (ulong)uint0[j] + (uint)num0 + (uint)num1 + (uint)num3;
-					num3 = (num0 >> BITS) + (num1 >> BITS) + (num2 >> BITS) + (num3 >> BITS);
-					uint0[j - 1] = (uint)num2;
+					xy = (ulong)x[i] * y[j];
+					qm = (ulong)q * m[j];
+					lowSum = (ulong)result[j] + (uint)xy + (uint)qm + (uint)carry;
+					carry = (xy >> BITS) + (qm >> BITS) + (lowSum >> BITS) + (carry >> BITS);
+					result[j - 1] = (uint)lowSum;
 					}
-				num3 += uint0[mLength];
-				uint0[mLength - 1] = (uint)num3;
-				uint0[mLength] = (uint)(num3 >> BITS);
+				carry += result[mLength];
+				result[mLength - 1] = (uint)carry;
+				result[mLength] = (uint)(carry >> BITS);
 				}
 			// One conditional subtraction brings the result into [0, m).
-			if (ArithmeticKernel.Compare(uint0, m) >= 0)
-				ArithmeticKernel.Sub(ref uint0, m);
-			return uint0;
+			if (ArithmeticKernel.Compare(result, m) >= 0)
+				ArithmeticKernel.Sub(ref result, m);
+			return result;
 			}
 		/// <summary>
 		/// Conducts of Montgomery exponentation
