@@ -209,8 +209,8 @@ namespace DorvaTo.Cryptography
 					for(; i<size1 ; i++)
 					{
 						uint val = lhs[i];
-						result[i + words] = (uint)((val << shift) | move);
-						move = (uint)(val >> (BITS - shift));
+						result[i + words] = (val << shift) | move;
+						move = val >> (BITS - shift);
 					}
 			// The bits carried out of the top word land in one extra word only when the new bit
 			// length reaches into it.
@@ -228,12 +228,12 @@ namespace DorvaTo.Cryptography
 					// When words remain above the kept range, their low bits seed the carry that
 					// flows down into the top result word.
 					if(size2 + words < size1)
-						move = (uint)(lhs[size2+words] << (BITS - shift));
+						move = lhs[size2+words] << (BITS - shift);
 					for(int i=size2-1 ; i>=0 ; i--)
 					{
 						uint val = lhs[i+words];
-						result[i] = (uint)((val >> shift) | move);
-						move = (uint)(val << (BITS - shift));
+						result[i] = (val >> shift) | move;
+						move = val << (BITS - shift);
 					}
 				}
 			}
@@ -253,8 +253,8 @@ namespace DorvaTo.Cryptography
 				uint val = value[i];
 				// The low bit of each word becomes bit 31 of the word below it, so the loop runs
 				// from the top word down.
-				uint shifted = (uint)((val & 0x00000001) << 31);
-				value[i] = (uint)((val >> 1) | move);
+				uint shifted = (val & 0x00000001) << 31;
+				value[i] = (val >> 1) | move;
 				move = shifted;
 			}
 		}
