@@ -20,7 +20,7 @@ namespace SydaLin
 		/// methods hold it while numbering, signing and transmitting a request, so requests from
 		/// all interfaces run one at a time.
 		/// </summary>
-		protected static readonly object point = new object();
+		protected static readonly object requestLock = new object();
 
 		#endregion
 

@@ -45,7 +45,7 @@ namespace SydaLin
 			string periodText = period.ToString(CultureInfo.InvariantCulture);
 			string expirationText = expiration.ToString(CultureInfo.InvariantCulture);
 			XmlParser parser = new XmlParser(QUESTION);
-			lock (point)
+			lock (requestLock)
 			{
 				String reqn = Initializer.GetId().ToString();
 				parser["reqn"] = reqn;

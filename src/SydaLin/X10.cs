@@ -50,7 +50,7 @@ namespace SydaLin
         {
             XmlParser request = new XmlParser(QUESTION);
 
-            lock (X.point)
+            lock (X.requestLock)
             {
                 string reqn = this.Initializer.GetId().ToString();
                 request["reqn"] = reqn;

@@ -55,7 +55,7 @@ namespace SydaLin
         {
             // Serialises this request with other X requests that share the same lock object, so
             // sign and send for one request are not interleaved with another's.
-            lock (X.point)
+            lock (X.requestLock)
             {
                 XmlParser question = new XmlParser(QUESTION);
 

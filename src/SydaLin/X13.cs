@@ -28,7 +28,7 @@ namespace SydaLin{
       XmlParser question = new XmlParser(QUESTION);
 
       // Request number allocation and sending stay under one lock, keeping numbers in send order.
-      lock(point){
+      lock(requestLock){
         var reqn = Initializer.GetId().ToString();
         question["reqn"] = reqn;
         // In light mode wmid and sign remain empty.

@@ -71,7 +71,7 @@ namespace SydaLin
 			XmlParser xmlParser = new XmlParser(QUESTION);
 			// The lock covers both taking the request number and the send, so request numbers go
 			// out in the order they were taken.
-			lock (point)
+			lock (requestLock)
 				{
 				// The request number is taken once and used twice, in reqn and as the first signed
 				// field. Both must hold the same value.

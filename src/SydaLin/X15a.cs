@@ -71,7 +71,7 @@ namespace SydaLin
 		{
 			var question = new XmlParser(QUESTION);
 
-			lock (point)
+			lock (requestLock)
 			{
 				// idMaker
 				var reqn = Initializer.GetId().ToString();

@@ -40,7 +40,7 @@ namespace SydaLin
 		public List<Trust> Send(WmId wmId)
 		{
 			XmlParser parser = new XmlParser(QUESTION);
-			lock (point)
+			lock (requestLock)
 			{
 				String reqn = Initializer.GetId().ToString();
 				parser["reqn"] = reqn;

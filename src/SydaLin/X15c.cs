@@ -103,7 +103,7 @@ namespace SydaLin
             // Request numbers come from Initializer.GetId() and the server rejects a
             // non-increasing reqn (code 102), so taking the number and sending under one lock
             // stops a later number reaching the server first.
-            lock (point)
+            lock (requestLock)
             {
                 string reqn = this.Initializer.GetId().ToString();
                 parser["reqn"] = reqn;

@@ -43,7 +43,7 @@ namespace SydaLin
 			// cleaned text is returned in the result, not the caller's original string.
 			description = ClearString(description);
 			XmlParser parser = new XmlParser(QUESTION);
-			lock (point)
+			lock (requestLock)
 			{
 				String reqn = Initializer.GetId().ToString();
 				parser["reqn"] = reqn;

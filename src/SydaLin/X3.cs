@@ -65,9 +65,9 @@ namespace SydaLin
         {
             XmlParser request = new XmlParser(QUESTION);
 
-            // The request number is taken and the request sent inside one lock on X.point, so no
-            // other code holding that lock gets a number in between.
-            lock (X.point)
+            // The request number is taken and the request sent inside one lock on X.requestLock, so
+            // no other code holding that lock gets a number in between.
+            lock (X.requestLock)
             {
                 string reqn = this.Initializer.GetId().ToString();
                 request["reqn"] = reqn;

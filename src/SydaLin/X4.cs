@@ -38,7 +38,7 @@ namespace SydaLin
 		public List<OutInvoice> Send(Purse purse, WmDateTime start, WmDateTime finish)
 		{
 			XmlParser parser = new XmlParser(QUESTION);
-			lock (point)
+			lock (requestLock)
 			{
 				String reqn = Initializer.GetId().ToString();
 				parser["reqn"] = reqn;

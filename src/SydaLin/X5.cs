@@ -63,7 +63,7 @@ namespace SydaLin
 
 			// Getting reqn and sending run under one lock, so threads sharing it send request
 			// numbers in the order they were issued.
-			lock(point)
+			lock(requestLock)
 			{
 				string nn = Initializer.GetId().ToString();
 				question["reqn"] = nn;

@@ -47,7 +47,7 @@ namespace SydaLin{
 
       // The request number is taken and used in the same locked section as the send, so two
       // concurrent sends cannot post their numbers out of order.
-      lock(point){
+      lock(requestLock){
         var reqn = Initializer.GetId().ToString();
         question["reqn"] = reqn;
         if(XInitializer.Keeper.Classic == Initializer.Mode){

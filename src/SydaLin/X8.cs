@@ -76,7 +76,7 @@ namespace SydaLin
 
 			// The lock covers numbering, signing and sending, so request numbers leave in the
 			// order they are issued.
-			lock (point)
+			lock (requestLock)
 			{
 				// idMaker
 				var reqn = Initializer.GetId().ToString();

@@ -39,7 +39,7 @@ namespace SydaLin
 		public List<PurseInfo> Send(WmId targetWmId)
 		{
 			XmlParser parser = new XmlParser(QUESTION);
-			lock(point)
+			lock(requestLock)
 			{
 				String reqn = Initializer.GetId().ToString();
 				parser["reqn"] = reqn;
