@@ -74,9 +74,9 @@ namespace SydaLin
                 request["getininvoices/datestart"] = startTime.ToServerString();
                 request["getininvoices/datefinish"] = finishTime.ToServerString();
 
-                XmlParser a = this.GetAnswer(request, true);
+                XmlParser answer = this.GetAnswer(request, true);
 
-                XmlNodeList list = a.GetNodeList("ininvoices/ininvoice");
+                XmlNodeList list = answer.GetNodeList("ininvoices/ininvoice");
                 List<InInvoice> listInInvoice = new List<InInvoice>();
                 // Each ininvoice node becomes one InInvoice, kept in answer order.
                 foreach (XmlNode item in list)

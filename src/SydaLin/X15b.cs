@@ -59,14 +59,14 @@ namespace SydaLin
 				XmlParser ds = GetAnswer(parser, true);
 				XmlNodeList nodeList = ds.GetNodeList("trustlist/trust");
 
-				List<Trust> purseList = new List<Trust>();
+				List<Trust> trustList = new List<Trust>();
 
 				foreach (XmlNode node in nodeList)
 				{
 					Trust trust = new Trust(node);
-					purseList.Add(trust);
+					trustList.Add(trust);
 				}
-				return purseList;
+				return trustList;
 
 			}
 		}

@@ -65,15 +65,15 @@ namespace SydaLin
 			// numbers in the order they were issued.
 			lock(requestLock)
 			{
-				string nn = Initializer.GetId().ToString();
-				question["reqn"] = nn;
+				string reqn = Initializer.GetId().ToString();
+				question["reqn"] = reqn;
 				// Only Classic mode signs; in Light mode wmid and sign are left empty.
 				if(XInitializer.Keeper.Classic == Initializer.Mode)
 				{
 					question["wmid"] = Initializer.Id.ToString();
 					// Signs the same invariant operation id, cleaned code and reqn that are placed
 					// into the request.
-					question["sign"] = Initializer.SignerAccessor.GetSign(operationId.ToString(CultureInfo.InvariantCulture), protectionCode, nn);
+					question["sign"] = Initializer.SignerAccessor.GetSign(operationId.ToString(CultureInfo.InvariantCulture), protectionCode, reqn);
 				}
 				question["finishprotect/wmtranid"] = operationId.ToString(CultureInfo.InvariantCulture);
 				question["finishprotect/pcode"] = protectionCode;

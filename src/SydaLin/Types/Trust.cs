@@ -16,7 +16,7 @@ namespace SydaLin.Types
 		/// </summary>
 		private Int64 _id;
 		private Boolean _invTrust;
-		private Boolean _transTurst;
+		private Boolean _transTrust;
 		private Boolean _purseTrust;
 		private Boolean _transHistTrust;
 
@@ -54,8 +54,8 @@ namespace SydaLin.Types
 		/// </summary>
 		public Boolean TransTurst
 		{
-			get { return this._transTurst; }
-			set { this._transTurst = value; }
+			get { return this._transTrust; }
+			set { this._transTrust = value; }
 		}
 
 		/// <summary>
@@ -184,7 +184,7 @@ namespace SydaLin.Types
 			// Numbers are parsed with the invariant culture, so the result does not depend on the
 			// OS locale. A non-numeric value throws FormatException.
 			this._invTrust = TRUE == int.Parse(node.Attributes["inv"].Value, CultureInfo.InvariantCulture.NumberFormat);
-			this._transTurst = TRUE == int.Parse(node.Attributes["trans"].Value, CultureInfo.InvariantCulture.NumberFormat);
+			this._transTrust = TRUE == int.Parse(node.Attributes["trans"].Value, CultureInfo.InvariantCulture.NumberFormat);
 			this._purseTrust = TRUE == int.Parse(node.Attributes["purse"].Value, CultureInfo.InvariantCulture.NumberFormat);
 			this._transHistTrust = TRUE == int.Parse(node.Attributes["transhist"].Value, CultureInfo.InvariantCulture.NumberFormat);
 
