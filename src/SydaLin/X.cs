@@ -169,8 +169,7 @@ namespace SydaLin
 			{
 				var element = _document.DocumentElement;
 				if (null == element) return null;
-				var result = element.SelectNodes(xPath);
-				return result;
+				return element.SelectNodes(xPath);
 			}
 
 			/// <summary>
@@ -424,12 +423,12 @@ namespace SydaLin
 				{
 					if (_signer == null) throw new NotSupportedException("Требуется перегрузка метода GetSign!");
 					if (value == null || value.Length == 0) throw new ArgumentNullException("value");
-					var sb = string.Empty;
+					var text = string.Empty;
 					foreach (var s in value)
 					{
-						sb += s;
+						text += s;
 					}
-					return _signer.Sign(sb, true);
+					return _signer.Sign(text, true);
 				}
 			}
 

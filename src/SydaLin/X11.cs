@@ -37,8 +37,7 @@ namespace SydaLin
         {
             get 
             {
-                Uri uri = new Uri(URI);
-                return uri;
+                return new Uri(URI);
             }
         }
 
@@ -96,8 +95,7 @@ namespace SydaLin
                 }
                 else
                 {
-                    Certificate cert = new Certificate(nodeList[0]);
-                    return cert;
+                    return new Certificate(nodeList[0]);
                 }
             }
         }

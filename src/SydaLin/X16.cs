@@ -70,8 +70,7 @@ namespace SydaLin
 				Purse purse = Purse.Parse(ds["purse/pursename"]);
 				Amount amount = Amount.Parse(ds["purse/amount"]);
 
-				var ret = new PurseInfo(purse, amount, description);
-				return ret;
+				return new PurseInfo(purse, amount, description);
 			}
 		}
 	}

@@ -31,8 +31,7 @@ namespace DorvaTo.SignerFX
                 // Example: words [5, 1] give significance 2, so 32 plus the bit count of word 1.
                 // When every word is zero, significance is 0, the index is -1 and the getter
                 // throws.
-                Int32 bitsCount = (significance - 1) * BITS + this._value[significance - 1].BitsCount;
-                return bitsCount;
+                return (significance - 1) * BITS + this._value[significance - 1].BitsCount;
             }
         }
 

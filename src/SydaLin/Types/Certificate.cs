@@ -383,8 +383,7 @@ namespace SydaLin.Types
 			// Each lock attribute is read as a base-2 string, so "10" gives 2 (Verify) and "11"
 			// gives 3 (Protected | Verify). A value holding any digit other than 0 or 1 makes
 			// Convert.ToInt32 throw a FormatException.
-			CheckLock result = (CheckLock) Convert.ToInt32(value, 2);
-			return result;
+			return (CheckLock) Convert.ToInt32(value, 2);
 		}
 
 		/// <summary>
