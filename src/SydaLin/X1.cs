@@ -77,10 +77,10 @@ namespace SydaLin
 				parser["invoice/period"] = periodText;
 				parser["invoice/expiration"] = expirationText;
 
-				XmlParser ds = GetAnswer(parser, true);
+				XmlParser answer = GetAnswer(parser, true);
 
 				// The new invoice's id is the id attribute of the answer's invoice element.
-				return Int64.Parse(ds.GetValue("invoice/@id"), CultureInfo.InvariantCulture);
+				return Int64.Parse(answer.GetValue("invoice/@id"), CultureInfo.InvariantCulture);
 			}
 		}
 	}

@@ -56,8 +56,8 @@ namespace SydaLin
 					);
 				}
 				parser["gettrustlist/wmid"] = wmId.ToString();
-				XmlParser ds = GetAnswer(parser, true);
-				XmlNodeList nodeList = ds.GetNodeList("trustlist/trust");
+				XmlParser answer = GetAnswer(parser, true);
+				XmlNodeList nodeList = answer.GetNodeList("trustlist/trust");
 
 				List<Trust> trustList = new List<Trust>();
 

@@ -65,10 +65,10 @@ namespace SydaLin
 				parser["createpurse/pursetype"] = Purse.TypeToLetter(purseType).ToString();
 				parser["createpurse/desc"] = description;
 
-				XmlParser ds = GetAnswer(parser, true);
+				XmlParser answer = GetAnswer(parser, true);
 
-				Purse purse = Purse.Parse(ds["purse/pursename"]);
-				Amount amount = Amount.Parse(ds["purse/amount"]);
+				Purse purse = Purse.Parse(answer["purse/pursename"]);
+				Amount amount = Amount.Parse(answer["purse/amount"]);
 
 				return new PurseInfo(purse, amount, description);
 			}

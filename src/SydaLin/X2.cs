@@ -79,10 +79,10 @@ namespace SydaLin
 				parser["trans/desc"] = desc;
 				parser["trans/wminvid"] = invoiceText;
 
-				XmlParser ds;
+				XmlParser answer;
 				try
 				{
-					ds = GetAnswer(parser, true);
+					answer = GetAnswer(parser, true);
 				}
 				catch (WMException ex)
 				{
@@ -91,7 +91,7 @@ namespace SydaLin
 				}
 
 				// The transfer's id is the id attribute of the answer's operation element.
-				return Int64.Parse(ds.GetValue("operation/@id"), CultureInfo.InvariantCulture);
+				return Int64.Parse(answer.GetValue("operation/@id"), CultureInfo.InvariantCulture);
 			}
 		}
 	}

@@ -61,10 +61,10 @@ namespace SydaLin
 				parser["getoutinvoices/datestart"] = start.ToServerString();
 				parser["getoutinvoices/datefinish"] = finish.ToServerString();
 
-				XmlParser ds = GetAnswer(parser, true);
+				XmlParser answer = GetAnswer(parser, true);
 
 				// Each outinvoice node becomes one OutInvoice, kept in answer order.
-				XmlNodeList nodeList = ds.GetNodeList("outinvoices/outinvoice");
+				XmlNodeList nodeList = answer.GetNodeList("outinvoices/outinvoice");
 				List<OutInvoice> result = new List<OutInvoice>();
 				foreach (XmlNode node in nodeList)
 				{

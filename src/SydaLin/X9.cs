@@ -57,12 +57,12 @@ namespace SydaLin
 				}
 				parser["getpurses/wmid"] = targetWmId.ToString();
 
-				XmlParser dataSet = GetAnswer(parser, true);
+				XmlParser answer = GetAnswer(parser, true);
 
 				// An answer without purses returns an empty list. A purse node without pursename,
 				// amount or desc makes SelectSingleNode return null, and reading InnerText on it
 				// throws.
-				XmlNodeList nodeList = dataSet.GetNodeList("purses/purse");
+				XmlNodeList nodeList = answer.GetNodeList("purses/purse");
 
 				List<PurseInfo> purseList = new List<PurseInfo>();
 				foreach (XmlNode node in nodeList)
