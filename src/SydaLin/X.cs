@@ -194,8 +194,7 @@ namespace SydaLin
 				var rawRetval = retvalNode != null ? retvalNode.InnerText : retvalAttribute.Value;
 				int actualRetval;
 				// Surrounding whitespace is accepted. Any non-integer text ends in code -1002.
-				bool isSuccess = int.TryParse(rawRetval, out actualRetval);
-				if (!isSuccess) throw new WMException(
+				if (!int.TryParse(rawRetval, out actualRetval)) throw new WMException(
 					-1002, "Ошибка при проверке ответа: retval не является целым числом", element.InnerXml);
 				if (0 == actualRetval)
 				{
