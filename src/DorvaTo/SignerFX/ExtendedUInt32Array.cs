@@ -79,7 +79,7 @@ namespace DorvaTo.SignerFX
         {
             // Goes through the ExtendedUInt32[] conversion, so an empty UInt32 array throws
             // ArgumentOutOfRangeException.
-            return (ExtendedUInt32Array)Array.ConvertAll<UInt32, ExtendedUInt32>(value, element => element);
+            return Array.ConvertAll<UInt32, ExtendedUInt32>(value, element => element);
         }
 
         public static ExtendedUInt32Array operator +(ExtendedUInt32Array lhs, ExtendedUInt32Array rhs)
@@ -100,7 +100,7 @@ namespace DorvaTo.SignerFX
                 UInt64 res = (UInt64)(UInt32)lhs[index]
                     + (UInt64)(UInt32)(rhs.Length > index ? rhs[index] : (ExtendedUInt32)0)
                     + (UInt64)carryFlag;
-                lhs[index] = (ExtendedUInt32)(UInt32)res;
+                lhs[index] = (UInt32)res;
                 carryFlag = (Int32)(((res & 0x100000000) >> BITS) & 0x1);
             }
             if (carryFlag == 1)
@@ -132,7 +132,7 @@ namespace DorvaTo.SignerFX
                 UInt64 res = (UInt64)(UInt32)lhs[index]
                     - (UInt64)(UInt32)(rhs.Length > index ? rhs[index] : (ExtendedUInt32)0)
                     - (UInt64)carryFlag;
-                lhs[index] = (ExtendedUInt32)(UInt32)res;
+                lhs[index] = (UInt32)res;
                 carryFlag = (Int32)(((res & 0x100000000) >> BITS) & 0x1);
             }
             // Результат положителен, а значит carry flag всегда равен 0
@@ -187,7 +187,7 @@ namespace DorvaTo.SignerFX
                     // word.
                     Byte currMSB = ((UInt32)lhs[index] & BIT_MASK) == 0 ? (Byte)0 : (Byte)1;
                     lhs[index] = lhs[index] << 1;
-                    lhs[index] = (ExtendedUInt32)((UInt32)lhs[index] | lastMSB);
+                    lhs[index] = (UInt32)lhs[index] | lastMSB;
 
                     lastMSB = currMSB;
                 }
