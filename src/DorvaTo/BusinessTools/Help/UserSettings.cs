@@ -128,12 +128,12 @@ namespace DorvaTo.BusinessTools.Help
         {
             get
             {
-                WmId masrerWmId;
+                WmId masterWmId;
                 lock (Point)
                 {
-                    masrerWmId = this.MasterWmIdInfo.Id;
+                    masterWmId = this.MasterWmIdInfo.Id;
                 }
-                return masrerWmId;
+                return masterWmId;
             }
         }
         /// <summary>
