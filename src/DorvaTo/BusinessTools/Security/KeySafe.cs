@@ -144,8 +144,8 @@ namespace DorvaTo.BusinessTools.Security
             byte[] encryptedData = null;
             byte[] clearData = null;
             
-            byte[] fullPasswordTemp = null;
-            byte[] fullPasswordTemptemp = null;
+            byte[] sessionPassword = null;
+            byte[] fullSessionPassword = null;
 
             try
             {
@@ -164,26 +164,26 @@ namespace DorvaTo.BusinessTools.Security
 
                 // кодируем данные временным паролем, объединенным с системным
                 int passwordLen = 20;
-                fullPasswordTemp = new byte[passwordLen];
+                sessionPassword = new byte[passwordLen];
                 
                 // 20 random bytes, none of them zero. Each call makes a new session password, so
                 // only the newest one matches the temp entry.
                 using (RandomNumberGenerator random = RandomNumberGenerator.Create())
-                    random.GetNonZeroBytes(fullPasswordTemp);
+                    random.GetNonZeroBytes(sessionPassword);
 
-                fullPasswordTemptemp = new byte[fullPasswordTemp.Length + systemPassword.Length];
-                Array.Copy(fullPasswordTemp, 0, fullPasswordTemptemp, 0, fullPasswordTemp.Length);
-                Array.Copy(systemPassword, 0, fullPasswordTemptemp, fullPasswordTemp.Length, systemPassword.Length);
+                fullSessionPassword = new byte[sessionPassword.Length + systemPassword.Length];
+                Array.Copy(sessionPassword, 0, fullSessionPassword, 0, sessionPassword.Length);
+                Array.Copy(systemPassword, 0, fullSessionPassword, sessionPassword.Length, systemPassword.Length);
 
                 // The returned SecureString is built inside the return expression, which runs
-                // before finally zeroes fullPasswordTemp.
-                byte[] encryptedDataTemp = Crypto.Encrypt(clearData, fullPasswordTemptemp);
+                // before finally zeroes sessionPassword.
+                byte[] encryptedDataTemp = Crypto.Encrypt(clearData, fullSessionPassword);
 
                 // сохраняем данные во временном стораже
                 Storage.SaveDataInStorage(fileName + TEMP_STORAGE_NAME, encryptedDataTemp);
 
                 // возвращаем временный пароль
-                return Crypto.ByteArrayToSecureString(fullPasswordTemp);
+                return Crypto.ByteArrayToSecureString(sessionPassword);
             }
 
             finally
@@ -203,14 +203,14 @@ namespace DorvaTo.BusinessTools.Security
                     Array.Clear(fullPassword, 0, fullPassword.Length);
                 }
 
-                if (fullPasswordTemp != null)
+                if (sessionPassword != null)
                 {
-                    Array.Clear(fullPasswordTemp, 0, fullPasswordTemp.Length);
+                    Array.Clear(sessionPassword, 0, sessionPassword.Length);
                 }
 
-                if (fullPasswordTemptemp != null)
+                if (fullSessionPassword != null)
                 {
-                    Array.Clear(fullPasswordTemptemp, 0, fullPasswordTemptemp.Length);
+                    Array.Clear(fullSessionPassword, 0, fullSessionPassword.Length);
                 }
 
                 if (clearData != null)
@@ -352,8 +352,6 @@ namespace DorvaTo.BusinessTools.Security
             uint[] expKey = null;
             uint[] modKey = null;
 
-            string result = null;
-
             try
             {
                 // объединяем сессионный и системный пароли
@@ -383,9 +381,7 @@ namespace DorvaTo.BusinessTools.Security
                 BKeys bKeys = new BKeys(expKey, modKey);
                 // подписываем строку
                 Signer signer = new Signer(bKeys);
-                result = signer.Sign(value);
-
-                return result;
+                return signer.Sign(value);
             }
 
             finally
@@ -426,7 +422,6 @@ namespace DorvaTo.BusinessTools.Security
 
         /// <summary>
         /// Signs straight from the main entry with the user password, so no session copy is needed.
-        /// The literal 4 used below equals INT_BYTES.
         /// </summary>
         public static string SignString2(string value, SecureString securePassword, String fileName)
         {
@@ -456,8 +451,6 @@ namespace DorvaTo.BusinessTools.Security
             uint[] expKey = null;
             uint[] modKey = null;
 
-            string result = null;
-
             try
             {
                 // объединяем пароль и системный пароли
@@ -475,19 +468,17 @@ namespace DorvaTo.BusinessTools.Security
 
                 int expKeyLen = BitConverter.ToInt32(clearData, 0);
                 expKey = new uint[expKeyLen];
-                Buffer.BlockCopy(clearData, 4, expKey, 0, expKeyLen * 4);
+                Buffer.BlockCopy(clearData, INT_BYTES, expKey, 0, expKeyLen * INT_BYTES);
 
-                int modKeyLen = BitConverter.ToInt32(clearData, 4 + (expKeyLen * 4));
+                int modKeyLen = BitConverter.ToInt32(clearData, INT_BYTES + (expKeyLen * INT_BYTES));
                 modKey = new uint[modKeyLen];
-                Buffer.BlockCopy(clearData, 4 + (expKeyLen * 4) + 4, modKey, 0, modKeyLen * 4);
+                Buffer.BlockCopy(clearData, INT_BYTES + (expKeyLen * INT_BYTES) + INT_BYTES, modKey, 0, modKeyLen * INT_BYTES);
 
                 // получаем сами ключи
                 BKeys bKeys = new BKeys(expKey, modKey);
                 // подписываем строку
                 Signer signer = new Signer(bKeys);
-                result = signer.Sign(value);
-
-                return result;
+                return signer.Sign(value);
             }
 
             finally
@@ -536,7 +527,7 @@ namespace DorvaTo.BusinessTools.Security
                 throw new ArgumentNullException("fileName");
             }
 
-            Storage.DeleteFromStorage(fileName.ToString());
+            Storage.DeleteFromStorage(fileName);
         }
 
         public static void ClearSessionKey(string fileName)
