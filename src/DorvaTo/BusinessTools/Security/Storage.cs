@@ -167,10 +167,10 @@ namespace DorvaTo.BusinessTools.Security
                 // Retrieve the salt length and data lengths.
                 int saltLen = reader.ReadInt32();
                 // The header is read in the order written: salt length, then data length.
-                int encKeyLen = reader.ReadInt32();
+                int encDataLen = reader.ReadInt32();
                 
                 // Allocate two empty byte arrays for the salt, cipher text.
-                byte[] encData = new byte[encKeyLen];
+                byte[] encData = new byte[encDataLen];
                 byte[] salt = new byte[saltLen];
 
                 // Read the salt, and cipher text from the isolated storage file.
@@ -178,7 +178,7 @@ namespace DorvaTo.BusinessTools.Security
                 reader.Read(encData, 0, encData.Length);
 
                 // Call Unprotect data on the Data Protection API to decrypt.
-                retVal = (byte[])ProtectedData.Unprotect(encData, salt, DataProtectionScope.CurrentUser);
+                retVal = ProtectedData.Unprotect(encData, salt, DataProtectionScope.CurrentUser);
             }
 
             return retVal;
