@@ -113,26 +113,26 @@ namespace DorvaTo.BusinessTools.Help
 				worksheetNode.AppendChild(tableNode);
 			}
 
-			XmlAttribute attrExpendedColumns = tableNode.Attributes["ExpandedColumnCount", "urn:schemas-microsoft-com:office:spreadsheet"];
+			XmlAttribute attrExpandedColumns = tableNode.Attributes["ExpandedColumnCount", "urn:schemas-microsoft-com:office:spreadsheet"];
 
-			int expendedColumns = Int32.Parse(attrExpendedColumns.Value, CultureInfo.InvariantCulture);
+			int expandedColumns = Int32.Parse(attrExpandedColumns.Value, CultureInfo.InvariantCulture);
 
 			// A zero column count marks a new table; the first row fixes the width, e.g. 3 cells
 			// sets 3 and a later 4-cell row throws.
-			if(0 == expendedColumns)
+			if(0 == expandedColumns)
 			{
-				expendedColumns = cells.Length;
-				attrExpendedColumns.Value = expendedColumns.ToString(CultureInfo.InvariantCulture);
+				expandedColumns = cells.Length;
+				attrExpandedColumns.Value = expandedColumns.ToString(CultureInfo.InvariantCulture);
 			}
 
-			if(expendedColumns != cells.Length)
+			if(expandedColumns != cells.Length)
 				throw new ArgumentOutOfRangeException("cells");
 
-			XmlAttribute attrExpendedRows = tableNode.Attributes["ExpandedRowCount", "urn:schemas-microsoft-com:office:spreadsheet"];
+			XmlAttribute attrExpandedRows = tableNode.Attributes["ExpandedRowCount", "urn:schemas-microsoft-com:office:spreadsheet"];
 
-			int expendedRows = Int32.Parse(attrExpendedRows.Value, CultureInfo.InvariantCulture);
+			int expandedRows = Int32.Parse(attrExpandedRows.Value, CultureInfo.InvariantCulture);
 			// Row count is kept in step with rows appended.
-			attrExpendedRows.Value = (++expendedRows).ToString(CultureInfo.InvariantCulture);
+			attrExpandedRows.Value = (++expandedRows).ToString(CultureInfo.InvariantCulture);
 
 			XmlNode rowNode = xmlDocument.CreateNode(XmlNodeType.Element, "", "Row", "urn:schemas-microsoft-com:office:spreadsheet");
 
@@ -180,22 +180,22 @@ namespace DorvaTo.BusinessTools.Help
 		{
 			XmlNode tableNode = xmlDocument.CreateNode(XmlNodeType.Element, "", "Table", "urn:schemas-microsoft-com:office:spreadsheet");
 
-			XmlAttribute attr1 = xmlDocument.CreateAttribute("ss", "ExpandedColumnCount", "urn:schemas-microsoft-com:office:spreadsheet");
-			attr1.Value = "0";
+			XmlAttribute attrExpandedColumns = xmlDocument.CreateAttribute("ss", "ExpandedColumnCount", "urn:schemas-microsoft-com:office:spreadsheet");
+			attrExpandedColumns.Value = "0";
 
-			XmlAttribute attr2 = xmlDocument.CreateAttribute("ss", "ExpandedRowCount", "urn:schemas-microsoft-com:office:spreadsheet");
-			attr2.Value = "0";
+			XmlAttribute attrExpandedRows = xmlDocument.CreateAttribute("ss", "ExpandedRowCount", "urn:schemas-microsoft-com:office:spreadsheet");
+			attrExpandedRows.Value = "0";
 
-			XmlAttribute attr3 = xmlDocument.CreateAttribute("x", "FullColumns", "urn:schemas-microsoft-com:office:excel");
-			attr3.Value = "1";
+			XmlAttribute attrFullColumns = xmlDocument.CreateAttribute("x", "FullColumns", "urn:schemas-microsoft-com:office:excel");
+			attrFullColumns.Value = "1";
 
-			XmlAttribute attr4 = xmlDocument.CreateAttribute("x", "FullRows", "urn:schemas-microsoft-com:office:excel");
-			attr4.Value = "1";
+			XmlAttribute attrFullRows = xmlDocument.CreateAttribute("x", "FullRows", "urn:schemas-microsoft-com:office:excel");
+			attrFullRows.Value = "1";
 
-			tableNode.Attributes.Append(attr1);
-			tableNode.Attributes.Append(attr2);
-			tableNode.Attributes.Append(attr3);
-			tableNode.Attributes.Append(attr4);
+			tableNode.Attributes.Append(attrExpandedColumns);
+			tableNode.Attributes.Append(attrExpandedRows);
+			tableNode.Attributes.Append(attrFullColumns);
+			tableNode.Attributes.Append(attrFullRows);
 
 			return tableNode;
 		}
