@@ -173,11 +173,11 @@ namespace DorvaTo.BusinessTools
 				// opens.
 				foreach (DataGridViewRow row in dgv.Rows)
 					row.Selected = false;
-				DataGridViewRow row2 = dgv.Rows[ hti.RowIndex ];
-				row2.Selected = true;
+				DataGridViewRow clickedRow = dgv.Rows[ hti.RowIndex ];
+				clickedRow.Selected = true;
 				// This row's invoice is what the details menu item and a double-click open. Clicks
 				// outside a cell leave the last choice in place.
-				this._outInvoice = (OutInvoice)row2.Tag;
+				this._outInvoice = (OutInvoice)clickedRow.Tag;
 			}
 		}
 
@@ -222,8 +222,7 @@ namespace DorvaTo.BusinessTools
 			Purse purse = (Purse)arg[ 0 ];
 			DateTime start = (DateTime)arg[ 1 ];
 			DateTime finish = (DateTime)arg[ 2 ];
-			List<OutInvoice> result = OutInvoicesProvider.Get( purse, start, finish );
-			e.Result = result;
+			e.Result = OutInvoicesProvider.Get( purse, start, finish );
 		}
 
 		private void mBackgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
