@@ -128,8 +128,7 @@ namespace DorvaTo.BusinessTools
 			{
 			mErrorProvider.SetError(amountTextBox, null);
 			_amount = Amount.TryParse(amountTextBox.Text);
-			// The amount is converted to decimal? so that null means the text did not parse.
-			if ((decimal?)_amount == null)
+			if (_amount == null)
 				{
 				mErrorProvider.SetIconAlignment(amountTextBox, ErrorIconAlignment.MiddleLeft);
 				mErrorProvider.SetError(amountTextBox, "Неверно задана сумма!");
@@ -152,7 +151,7 @@ namespace DorvaTo.BusinessTools
 			// Validated handlers run for enabled controls, refreshing the fields from the current
 			// text. The check below reads the fields, not the error provider.
 			ValidateChildren(ValidationConstraints.Enabled);
-			if (_toPurse == null || _fromPurse == null || (decimal?)_amount == null || string.IsNullOrEmpty(descriptionTextBox.Text))
+			if (_toPurse == null || _fromPurse == null || _amount == null || string.IsNullOrEmpty(descriptionTextBox.Text))
 				return;
 			// Inputs and OK stay disabled while the worker runs, so a second send cannot start;
 			// RunWorkerAsync throws if the worker is busy.
