@@ -590,7 +590,7 @@ namespace DorvaTo.BusinessTools
             WmId slaveWmId = (WmId)p[0];
             WmId master = (WmId)p[1];
             Purse purse = (Purse)p[2];
-            bool invoce = (bool)p[3];
+            bool invoices = (bool)p[3];
             bool purses = (bool)p[4];
             bool history = (bool)p[5];
             bool transfer = (bool)p[6];
@@ -612,7 +612,7 @@ namespace DorvaTo.BusinessTools
             SydaLin.X15c w15c = new SydaLin.X15c(Initializer.Instance);
             try
             {
-                w15c.InvTrust = invoce;
+                w15c.InvTrust = invoices;
                 w15c.PurseTrust = purses;
                 w15c.TransHistTrust = history;
                 w15c.TransTrust = transfer;
@@ -633,7 +633,7 @@ namespace DorvaTo.BusinessTools
             {
                 try
                 {
-                    w15c.InvTrust = invoce;
+                    w15c.InvTrust = invoices;
                     w15c.PurseTrust = purses;
                     w15c.TransHistTrust = history;
                     w15c.TransTrust = transfer;
@@ -652,7 +652,7 @@ namespace DorvaTo.BusinessTools
                 }
                 catch (Exception)
                 {
-                    w15c.InvTrust = invoce;
+                    w15c.InvTrust = invoices;
                     w15c.PurseTrust = purses;
                     w15c.TransHistTrust = history;
                     w15c.TransTrust = transfer;

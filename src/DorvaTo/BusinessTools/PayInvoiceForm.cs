@@ -478,12 +478,12 @@ namespace DorvaTo.BusinessTools
         {
             if (this._purseList != null)
             {
-                Purse.PurseType neededPurse = this._invoice.StorePurse.Type;
+                Purse.PurseType neededType = this._invoice.StorePurse.Type;
                 bool isPurseExisted = false;
 
                 foreach (Purse p in this._purseList)
                 {
-                    if (neededPurse == p.Type)
+                    if (neededType == p.Type)
                     {
                         this.fromComboBox.Items.Add(p);
                         isPurseExisted = true;
@@ -496,7 +496,7 @@ namespace DorvaTo.BusinessTools
                 {
                     ErrorForm.ShowMessge(this, "Нет ни одного кошелька заданного типа! " +
                         "Сначала получите список кошельков.", "Для осуществления операции необходим как минимум " +
-                            "один рабочий кошелек типа " + neededPurse + ".");
+                            "один рабочий кошелек типа " + neededType + ".");
 
                     this.Close();
                     return;
