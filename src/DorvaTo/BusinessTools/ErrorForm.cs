@@ -52,11 +52,11 @@ namespace DorvaTo.BusinessTools
         /// <summary>
         /// True while the details pane is expanded.
         /// </summary>
-        private Boolean flag = false;
+        private Boolean _detailsShown = false;
 
         private void detailsButton_Click(object sender, EventArgs e)
         {
-            if (!this.flag)
+            if (!this._detailsShown)
             {
                 this.Height = ADV_HEIGHT;
             }
@@ -64,7 +64,7 @@ namespace DorvaTo.BusinessTools
             {
                 this.Height = SIMPLE_HEIGHT;
             }
-            this.flag = !this.flag;
+            this._detailsShown = !this._detailsShown;
         }
 
         public static void ShowMessge(IWin32Window window, String message)
