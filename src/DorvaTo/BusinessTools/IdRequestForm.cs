@@ -246,7 +246,7 @@ namespace DorvaTo.BusinessTools
 		/// Set when the form opens with a given id. The form then closes itself after the first
 		/// certificate window closes.
 		/// </summary>
-		bool _flag;
+		bool _closeWithCertificate;
 
 		#region Constructors
 
@@ -257,7 +257,7 @@ namespace DorvaTo.BusinessTools
 			_wmId = wmId;
 			if (wmId.HasValue)
 			{
-				_flag = true;
+				_closeWithCertificate = true;
 			}
 		}
 
@@ -459,9 +459,9 @@ namespace DorvaTo.BusinessTools
 			else
 			{
 				this.Enabled = true;
-				if (_flag)
+				if (_closeWithCertificate)
 				{
-					_flag = false;
+					_closeWithCertificate = false;
 					this.Close();
 				}
 			}
