@@ -682,7 +682,7 @@ namespace DorvaTo.BusinessTools
             this.MinimumSize = new System.Drawing.Size(750, 450);
             this.Name = "CertificateForm";
             this.Text = "Просмотр аттестата";
-            this.Load += new System.EventHandler(this.PassportForm_Load);
+            this.Load += new System.EventHandler(this.CertificateForm_Load);
             ((System.ComponentModel.ISupportInitialize)(this.mPictureBox)).EndInit();
             this.mContextMenuStrip.ResumeLayout(false);
             this.mTabControl.ResumeLayout(false);

@@ -60,7 +60,7 @@ namespace DorvaTo.BusinessTools
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void PassportForm_Load(object sender, EventArgs e)
+        private void CertificateForm_Load(object sender, EventArgs e)
         {
             string imageKey = null;
 

@@ -222,7 +222,7 @@ namespace DorvaTo.BusinessTools
 			this.Name = "IdRequestForm";
 			this.StartPosition = FormStartPosition.CenterScreen;
 			this.Text = "Запрос информации";
-			this.Load += new EventHandler(this.WmIdRequestForm_Load);
+			this.Load += new EventHandler(this.IdRequestForm_Load);
 			this.mPanel.ResumeLayout(false);
 			this.mPanel.PerformLayout();
 			this.mStatusStrip.ResumeLayout(false);
@@ -265,7 +265,7 @@ namespace DorvaTo.BusinessTools
 
 		#region Form events
 
-		void WmIdRequestForm_Load(object sender, EventArgs e)
+		void IdRequestForm_Load(object sender, EventArgs e)
 		{
 			if (_wmId.HasValue)
 			{
