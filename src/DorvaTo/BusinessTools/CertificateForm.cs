@@ -527,17 +527,17 @@ namespace DorvaTo.BusinessTools
         /// <summary>
         /// Формирует строку, объединяя в строку непустые строки параметра, разделённые ",".
         /// </summary>
-        /// <param name="parametrs">Строки.</param>
+        /// <param name="parameters">Строки.</param>
         /// <returns>Итоговая строка.</returns>
-        private static string getString(params string[] parametrs)
+        private static string getString(params string[] parameters)
         {
             // Joins the non-empty values with ", ". With no usable input it returns an empty
             // string.
-            StringBuilder bilder = new StringBuilder();
+            StringBuilder builder = new StringBuilder();
             bool first = true;
             string tmp;
 
-            foreach (string item in parametrs)
+            foreach (string item in parameters)
             {
                 if (!string.IsNullOrEmpty(item))
                 {
@@ -547,19 +547,19 @@ namespace DorvaTo.BusinessTools
                     {
                         if (first)
                         {
-                            bilder.Append(tmp);
+                            builder.Append(tmp);
                             first = false;
                         }
                         else
                         {
-                            bilder.Append(", ");
-                            bilder.Append(tmp);
+                            builder.Append(", ");
+                            builder.Append(tmp);
                         }
                     }
                 }
             }
 
-            return bilder.ToString();
+            return builder.ToString();
         }
 
         /// <summary>
