@@ -133,9 +133,7 @@ namespace DorvaTo.BusinessTools
             object[] arguments = (object[])e.Argument;
             Purse purse = (Purse)arguments[0];
 
-            WmId? wmId = FindWMPurseProvider.Do(purse);
-
-            e.Result = wmId;
+            e.Result = FindWMPurseProvider.Do(purse);
         }
 
         /// <summary>
