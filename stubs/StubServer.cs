@@ -712,13 +712,13 @@ namespace DorvaTo.Stub
 
 		XElement OpX(Op o, string purse)
 		{
-			bool out_ = purse == o.Src;
+			bool outgoing = purse == o.Src;
 			return new XElement("operation", new XAttribute("id", o.Id), new XAttribute("ts", o.Id),
 				new XElement("pursesrc", o.Src), new XElement("pursedest", o.Dst), new XElement("amount", A(o.Amount)),
-				new XElement("comiss", "0"), new XElement("opertype", o.Type), new XElement("rest", A(out_ ? o.RestSrc : o.RestDst)),
+				new XElement("comiss", "0"), new XElement("opertype", o.Type), new XElement("rest", A(outgoing ? o.RestSrc : o.RestDst)),
 				new XElement("wminvid", o.InvId), new XElement("orderid", o.OrderId), new XElement("tranid", o.TranId),
 				new XElement("period", o.Period), new XElement("desc", o.Desc), new XElement("datecrt", Srv(o.Crt)),
-				new XElement("dateupd", Srv(o.Upd)), new XElement("corrwm", FindPurse(out_ ? o.Dst : o.Src).Owner));
+				new XElement("dateupd", Srv(o.Upd)), new XElement("corrwm", FindPurse(outgoing ? o.Dst : o.Src).Owner));
 		}
 
 		// One shape for X1, X4 (OutInvoice) and X10 (InInvoice); each reads the elements it needs.
