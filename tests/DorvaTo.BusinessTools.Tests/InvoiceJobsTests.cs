@@ -8,7 +8,7 @@ using Xunit;
 
 namespace DorvaTo.BusinessTools.Tests
 {
-	/// <summary>Issue 5: the journal, protected transfers, money back and invoices against the stand-in.</summary>
+	/// <summary>The journal, protected transfers, money back and invoices against the stand-in.</summary>
 	public class InvoiceJobsTests : StubTest
 	{
 		private static List<Operation> Journal(string purse)

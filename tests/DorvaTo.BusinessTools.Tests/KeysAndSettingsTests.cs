@@ -90,7 +90,7 @@ namespace DorvaTo.BusinessTools.Tests
 					Exception missing = Assert.Throws<InvalidOperationException>(() => Initializer.Instance.SignerAccessor.GetSign("abc"));
 					Assert.Contains("Настройки/Безопасность", missing.Message);
 
-					string keyFile = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "test.kwm");
+					string keyFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "test.kwm");
 					using (SecuritySettingsForm form = new SecuritySettingsForm(main, (UserSettings)typeof(MainForm).GetField("_settings", flags).GetValue(main)))
 					{
 						Control keyPassword = (Control)typeof(SecuritySettingsForm).GetField("keyPasswordTextBox", flags).GetValue(form);

@@ -22,7 +22,7 @@ using Settings = DorvaTo.BusinessTools.Properties.Settings;
 
 namespace DorvaTo.BusinessTools.Tests
 {
-	/// <summary>Issue 6: passports, trusts, SMS and the Light user against the stand-in, and the passport rules.</summary>
+	/// <summary>Passports, trusts, SMS and the Light user against the stand-in, and the passport rules.</summary>
 	public class PassportTrustSmsTests : StubTest
 	{
 		[Fact]

@@ -15,7 +15,7 @@ using Settings = DorvaTo.BusinessTools.Properties.Settings;
 
 namespace DorvaTo.BusinessTools.Tests
 {
-	/// <summary>Issue 4: purses, transfers, purse lookup, new purse and messages against the stand-in.</summary>
+	/// <summary>Purses, transfers, purse lookup, new purse and messages against the stand-in.</summary>
 	public class StubJobsTests : StubTest
 	{
 		private static decimal BalanceIn(List<PurseInfo> purses, string purse)
