@@ -67,7 +67,7 @@ namespace DorvaTo.BusinessTools
             // fail when casting a null SelectedItem, so the form closes at once.
             if (_purseInfo2List == null || _purseInfo2List.Count == 0)
             {
-                ErrorForm.ShowMessge(this, "Нет ни одного кошелька! Сначала получите список кошельков.", "Для осуществления операции необходим как минимум один рабочий кошелек.");
+                ErrorForm.ShowMessage(this, "Нет ни одного кошелька! Сначала получите список кошельков.", "Для осуществления операции необходим как минимум один рабочий кошелек.");
                 Close();
                 return;
             }
@@ -264,7 +264,7 @@ namespace DorvaTo.BusinessTools
             mToolStripProgressBar.Visible = false;
             if (e.Error != null)
             {
-                ErrorForm.ShowMessge(this, e.Error);
+                ErrorForm.ShowMessage(this, e.Error);
                 return;
             }
             Close();

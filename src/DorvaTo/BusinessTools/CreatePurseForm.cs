@@ -249,7 +249,7 @@ namespace DorvaTo.BusinessTools {
             // On failure the form stays open with the controls restored, so the user can retry.
             // Only success closes it.
             if (e.Error != null) {
-                ErrorForm.ShowMessge(this, e.Error);
+                ErrorForm.ShowMessage(this, e.Error);
             } else {
                 Close();
             }

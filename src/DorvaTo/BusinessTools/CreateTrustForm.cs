@@ -405,7 +405,7 @@ namespace DorvaTo.BusinessTools
             // With no purses, the form closes itself while loading.
             if (_purseList == null || _purseList.Count == 0)
             {
-                ErrorForm.ShowMessge(this,
+                ErrorForm.ShowMessage(this,
                     "Нет ни одного кошелька! Сначала получите список кошельков.",
                     "Для осуществления операции необходим как минимум один рабочий кошелек.");
                 Close();
@@ -678,7 +678,7 @@ namespace DorvaTo.BusinessTools
             // on success.
             if (e.Error != null)
             {
-                ErrorForm.ShowMessge(this, e.Error);
+                ErrorForm.ShowMessage(this, e.Error);
                 return;
             }
             Close();

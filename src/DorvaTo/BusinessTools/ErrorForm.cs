@@ -67,12 +67,12 @@ namespace DorvaTo.BusinessTools
             this._detailsShown = !this._detailsShown;
         }
 
-        public static void ShowMessge(IWin32Window window, String message)
+        public static void ShowMessage(IWin32Window window, String message)
         {
-            ErrorForm.ShowMessge(window, message, String.Empty);
+            ErrorForm.ShowMessage(window, message, String.Empty);
         }
 
-        public static void ShowMessge(IWin32Window window, Exception e)
+        public static void ShowMessage(IWin32Window window, Exception e)
         {
             String extendedInformation = e.ToString();
             // For a WMException the service Xml is added to the details.
@@ -80,10 +80,10 @@ namespace DorvaTo.BusinessTools
             {
                 extendedInformation = extendedInformation + "\r\n" + ((WMException)e).Xml;
             }
-            ErrorForm.ShowMessge(window, e.Message, extendedInformation);
+            ErrorForm.ShowMessage(window, e.Message, extendedInformation);
         }
 
-        public static void ShowMessge(IWin32Window window, String message, String information)
+        public static void ShowMessage(IWin32Window window, String message, String information)
         {
             ErrorForm form = new ErrorForm(message, information);
             // With an owner the dialog is modal to that window. Otherwise it opens without an

@@ -155,7 +155,7 @@ namespace DorvaTo.BusinessTools
 
                 #region Обработка исключения
 
-                ErrorForm.ShowMessge(this, e.Error);
+                ErrorForm.ShowMessage(this, e.Error);
 
                 #endregion
 
@@ -170,7 +170,7 @@ namespace DorvaTo.BusinessTools
             {
                 this.pursePanel.Enabled = true;
                 this.okButton.Enabled = true;
-                ErrorForm.ShowMessge(this, "Указанный Вами кошелек не найден!",
+                ErrorForm.ShowMessage(this, "Указанный Вами кошелек не найден!",
                     string.Format("Кошелек {0} не найден. Возможно Вы ошиблись при вводе номера кошелька.",
                     this._purse.Value));
                 return;

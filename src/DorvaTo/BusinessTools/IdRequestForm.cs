@@ -418,13 +418,13 @@ namespace DorvaTo.BusinessTools
 			mToolStripProgressBar.Visible = false;
 			if (e.Error != null)
 			{
-				ErrorForm.ShowMessge(this, e.Error);
+				ErrorForm.ShowMessage(this, e.Error);
 				return;
 			}
 			var data = e.Result as object[];
 			if (null == data || 0 == data.Length)
 			{
-				ErrorForm.ShowMessge(this,
+				ErrorForm.ShowMessage(this,
 							  "Указанный Вами WMID не найден!",
 							  "WMID " + _wmId.Value + " не найден. Возможно Вы ошиблись при вводе WMID.");
 				return;

@@ -46,7 +46,7 @@ namespace DorvaTo.BusinessTools
 			WmId? wmId = WmId.TryParse(loginWmIdBox.Text);
 			if (!wmId.HasValue || passwordTextBox.TextLength == 0)
 			{
-				ErrorForm.ShowMessge(this, "Введите WMID (12 цифр) и пароль.", null);
+				ErrorForm.ShowMessage(this, "Введите WMID (12 цифр) и пароль.", null);
 				return;
 			}
 			SecureString password = new SecureString();
@@ -66,7 +66,7 @@ namespace DorvaTo.BusinessTools
 			}
 			catch (Exception ex)
 			{
-				ErrorForm.ShowMessge(this, "Неверный WMID или пароль.", ex.ToString());
+				ErrorForm.ShowMessage(this, "Неверный WMID или пароль.", ex.ToString());
 				return;
 			}
 			passwordTextBox.Clear();
@@ -223,7 +223,7 @@ namespace DorvaTo.BusinessTools
 			}
 			catch (Exception ex)
 			{
-				ErrorForm.ShowMessge(this, ex);
+				ErrorForm.ShowMessage(this, ex);
 			}
 			finally
 			{
@@ -322,7 +322,7 @@ namespace DorvaTo.BusinessTools
 			}
 			catch (Exception ex)
 			{
-				ErrorForm.ShowMessge(this, ex);
+				ErrorForm.ShowMessage(this, ex);
 				return;
 			}
 			using (CreateTrustForm form = new CreateTrustForm(_settings.CurrentWmId, _settings.GetCurrentPurseInfo2List(), trust))
@@ -363,7 +363,7 @@ namespace DorvaTo.BusinessTools
 			}
 			catch (Exception ex)
 			{
-				ErrorForm.ShowMessge(this, ex);
+				ErrorForm.ShowMessage(this, ex);
 				return;
 			}
 			foreach (Operation operation in operations)
@@ -405,7 +405,7 @@ namespace DorvaTo.BusinessTools
 			}
 			catch (Exception ex)
 			{
-				ErrorForm.ShowMessge(this, ex);
+				ErrorForm.ShowMessage(this, ex);
 				return;
 			}
 			showOperationsButton_Click(this, EventArgs.Empty);
@@ -420,7 +420,7 @@ namespace DorvaTo.BusinessTools
 		{
 			if (protectionCodeTextBox.TextLength == 0)
 			{
-				ErrorForm.ShowMessge(this, "Введите код протекции.", null);
+				ErrorForm.ShowMessage(this, "Введите код протекции.", null);
 				return;
 			}
 			onOperation(operation => new X5(Initializer.Instance).Send(operation.Id, protectionCodeTextBox.Text));
@@ -445,7 +445,7 @@ namespace DorvaTo.BusinessTools
 			}
 			catch (Exception ex)
 			{
-				ErrorForm.ShowMessge(this, ex);
+				ErrorForm.ShowMessage(this, ex);
 				return;
 			}
 			foreach (InInvoice invoice in invoices)

@@ -137,7 +137,7 @@ namespace DorvaTo.BusinessTools
 			}
 			catch (Exception ex)
 			{
-				ErrorForm.ShowMessge(this, ex);
+				ErrorForm.ShowMessage(this, ex);
 			}
 		}
 
@@ -234,7 +234,7 @@ namespace DorvaTo.BusinessTools
 			this.mToolStripProgressBar.Visible = false;
 			if (e.Error != null)
 			{
-				ErrorForm.ShowMessge( this, e.Error );
+				ErrorForm.ShowMessage( this, e.Error );
 				return;
 			}
 

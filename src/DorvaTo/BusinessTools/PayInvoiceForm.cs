@@ -494,7 +494,7 @@ namespace DorvaTo.BusinessTools
                 // right after the message.
                 if (!isPurseExisted)
                 {
-                    ErrorForm.ShowMessge(this, "Нет ни одного кошелька заданного типа! " +
+                    ErrorForm.ShowMessage(this, "Нет ни одного кошелька заданного типа! " +
                         "Сначала получите список кошельков.", "Для осуществления операции необходим как минимум " +
                             "один рабочий кошелек типа " + neededType + ".");
 
@@ -657,7 +657,7 @@ namespace DorvaTo.BusinessTools
             // closes only after a successful send.
             if (e.Error != null)
             {
-                ErrorForm.ShowMessge(this, e.Error);
+                ErrorForm.ShowMessage(this, e.Error);
                 return;
             }
 

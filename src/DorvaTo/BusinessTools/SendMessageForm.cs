@@ -182,7 +182,7 @@ namespace DorvaTo.BusinessTools
 
             if (e.Error != null)
             {
-                ErrorForm.ShowMessge(this, e.Error);
+                ErrorForm.ShowMessage(this, e.Error);
             }
             else
             {

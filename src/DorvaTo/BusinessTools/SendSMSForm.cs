@@ -62,7 +62,7 @@ namespace DorvaTo.BusinessTools
             List<Purse> masterZrPurses = UserSettings.CurrentInstance.GetMasterZRPurses();
             if ((masterZrPurses == null) || (masterZrPurses.Count == 0))
             {
-                ErrorForm.ShowMessge(this, "Нет ни одного Z или R кошелька!", "Для отправки SMS-сообщения через сервис sms.dorvato.ru необходимо списание с кошелька Z или R типа.");
+                ErrorForm.ShowMessage(this, "Нет ни одного Z или R кошелька!", "Для отправки SMS-сообщения через сервис sms.dorvato.ru необходимо списание с кошелька Z или R типа.");
                 this.Close();
                 return;
             }
@@ -195,7 +195,7 @@ namespace DorvaTo.BusinessTools
 
             if (e.Error != null)
             {
-                ErrorForm.ShowMessge(this, e.Error);
+                ErrorForm.ShowMessage(this, e.Error);
             }
             else
             {

@@ -42,7 +42,7 @@ namespace DorvaTo.BusinessTools
 			// With no wallets the form shows an error and closes during Load.
 			if (_purseList == null || _purseList.Count == 0)
 				{
-				ErrorForm.ShowMessge(this, "Нет ни одного кошелька! Сначала получите список кошельков.", "Для осуществления операции необходим как минимум один рабочий кошелек.");
+				ErrorForm.ShowMessage(this, "Нет ни одного кошелька! Сначала получите список кошельков.", "Для осуществления операции необходим как минимум один рабочий кошелек.");
 				Close();
 				return;
 				}
@@ -206,7 +206,7 @@ namespace DorvaTo.BusinessTools
 			// On error the form stays open with inputs re-enabled for a retry. On success it
 			// closes.
 			if (e.Error != null)
-				ErrorForm.ShowMessge(this, e.Error);
+				ErrorForm.ShowMessage(this, e.Error);
 			else
 				Close();
 			}
