@@ -69,9 +69,9 @@ namespace DorvaTo.BusinessTools
             WmIdInfo wmIdInfo = new WmIdInfo(WmId.Parse(this.wmIdDigitTextBox.Text), this.nameTextBox.Text);
             UserSettings.Slave slave = new UserSettings.Slave(wmIdInfo, new List<PurseInfo2>());
             bool result;
-            // Settings are changed only under UserSettings.Point. AddSlave returns false for a
+            // Settings are changed only under UserSettings.SyncRoot. AddSlave returns false for a
             // WMID already in the list, and the dialog then stays open.
-            lock (UserSettings.Point)
+            lock (UserSettings.SyncRoot)
             {
                 result = this._userSettings.AddSlave(slave);
             }

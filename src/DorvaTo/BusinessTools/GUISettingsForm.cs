@@ -67,7 +67,7 @@ namespace DorvaTo.BusinessTools
 
 		/// <summary>
 		/// This is the shared settings object that both handlers read and write, always under the
-		/// UserSettings.Point lock.
+		/// UserSettings.SyncRoot lock.
 		/// </summary>
 		private UserSettings _userSettings;
 
@@ -757,9 +757,9 @@ namespace DorvaTo.BusinessTools
 		private void okButton_Click(object sender, EventArgs e)
 		{
             // Every column flag of the three lists is written inside one lock on the shared
-            // UserSettings.Point object, so code that takes the same lock never sees a
+            // UserSettings.SyncRoot object, so code that takes the same lock never sees a
             // half-updated set. Any new flag written here must stay inside this block.
-            lock (UserSettings.Point)
+            lock (UserSettings.SyncRoot)
             {
                 // The Rest box, the incoming-invoice WmTranId box and the outgoing-invoice
                 // CustomerPurse box are disabled in the designer, so the user cannot toggle them.
@@ -833,7 +833,7 @@ namespace DorvaTo.BusinessTools
 		{
             // The read uses the same lock as the save, so the dialog starts from one consistent
             // snapshot of all three column sets.
-            lock (UserSettings.Point)
+            lock (UserSettings.SyncRoot)
             {
                 // This box is disabled, yet it still shows the stored value. If the stored value
                 // is false, the column stays hidden and the user has no way to turn it back on

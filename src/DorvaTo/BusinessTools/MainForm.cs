@@ -117,7 +117,7 @@ namespace DorvaTo.BusinessTools
 		private void saveSettings()
 		{
 			if (_settings == null) return;
-			lock (UserSettings.Point)
+			lock (UserSettings.SyncRoot)
 			{
 				_settings.OperationDisplayIndexes = saveColumnsOrder(operationsDataGridView);
 				_settings.InInvoiceDisplayIndexes = saveColumnsOrder(inInvoicesDataGridView);
@@ -153,7 +153,7 @@ namespace DorvaTo.BusinessTools
 		private void showWmIds()
 		{
 			wmIdComboBox.Items.Clear();
-			lock (UserSettings.Point)
+			lock (UserSettings.SyncRoot)
 			{
 				wmIdComboBox.Items.Add(_settings.MasterWmIdInfo);
 				foreach (UserSettings.Slave slave in _settings.SlaveList)
@@ -172,7 +172,7 @@ namespace DorvaTo.BusinessTools
 		private void wmIdComboBox_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			if (wmIdComboBox.SelectedItem == null) return;
-			lock (UserSettings.Point)
+			lock (UserSettings.SyncRoot)
 			{
 				_settings.CurrentWmIdInfo = (WmIdInfo)wmIdComboBox.SelectedItem;
 			}
@@ -245,7 +245,7 @@ namespace DorvaTo.BusinessTools
 		private void deleteWmIdToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			if (_settings.IsMaster) return;
-			lock (UserSettings.Point)
+			lock (UserSettings.SyncRoot)
 			{
 				_settings.DeleteCurrentSlave();
 				_settings.CurrentWmIdInfo = _settings.MasterWmIdInfo;
@@ -485,7 +485,7 @@ namespace DorvaTo.BusinessTools
 		/// </summary>
 		private void setColumnsView()
 		{
-			lock (UserSettings.Point)
+			lock (UserSettings.SyncRoot)
 			{
 				UserSettings.OperationColumns operation = _settings.OperationColumnsAccessor;
 				bool[] operationColumns = { operation.Id, operation.Ts, operation.Purse, operation.Debit, operation.Credit,

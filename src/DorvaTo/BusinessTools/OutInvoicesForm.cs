@@ -310,7 +310,7 @@ namespace DorvaTo.BusinessTools
 
 		private void setColumnsView()
 		{
-			lock (UserSettings.Point)
+			lock (UserSettings.SyncRoot)
 			{
 				this.idColumn.Visible = this._userSettings.OutInvoiceColumnsAccessor.Id;
 				this.tsColumn.Visible = this._userSettings.OutInvoiceColumnsAccessor.Ts;
@@ -333,7 +333,7 @@ namespace DorvaTo.BusinessTools
 		private void loadColumnsOrder()
 		{
 			int[] displays;
-			lock (UserSettings.Point)
+			lock (UserSettings.SyncRoot)
 			{
 				int[] saved = this._userSettings.OutInvoiceDisplayIndexes;
 				// The settings array is cloned under the shared lock so the loop below reads a
@@ -359,9 +359,9 @@ namespace DorvaTo.BusinessTools
 			{
 				displays[ i ] = this.mDataGridView.Columns[ i ].DisplayIndex;
 			}
-			// UserSettings.Point guards the shared settings object, so every read and write of it
+			// UserSettings.SyncRoot guards the shared settings object, so every read and write of it
 			// in this form goes through this lock.
-			lock (UserSettings.Point)
+			lock (UserSettings.SyncRoot)
 			{
 				this._userSettings.OutInvoiceDisplayIndexes = displays;
 			}

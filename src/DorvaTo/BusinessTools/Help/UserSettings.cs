@@ -18,11 +18,11 @@ namespace DorvaTo.BusinessTools.Help
     [Serializable]
     public class UserSettings
     {
-        #region PattenSingleTone and Constructors
+        #region Singleton and Constructors
         /// <summary>
         /// Для блокировки потоков
         /// </summary>
-        public readonly static object Point = new object();
+        public readonly static object SyncRoot = new object();
         /// <summary>
         /// Содержит экземпляр текущего класса
         /// </summary>
@@ -111,10 +111,10 @@ namespace DorvaTo.BusinessTools.Help
             get
             {
                 WmId id;
-                lock (Point)
+                lock (SyncRoot)
                 {
                     // Reads go under the shared lock so a caller never sees CurrentWmIdInfo
-                    // halfway through being replaced by another thread holding Point.
+                    // halfway through being replaced by another thread holding SyncRoot.
                     id = this.CurrentWmIdInfo.Id;
                 }
                 return id;
@@ -129,7 +129,7 @@ namespace DorvaTo.BusinessTools.Help
             get
             {
                 WmId masterWmId;
-                lock (Point)
+                lock (SyncRoot)
                 {
                     masterWmId = this.MasterWmIdInfo.Id;
                 }
@@ -145,7 +145,7 @@ namespace DorvaTo.BusinessTools.Help
             get
             {
                 bool result;
-                lock (Point)
+                lock (SyncRoot)
                 {
                     // Compares identifiers, not WmIdInfo references, so an equal identifier loaded
                     // from the file still counts as the master.
@@ -176,7 +176,7 @@ namespace DorvaTo.BusinessTools.Help
         {
             // Duplicates are matched by identifier only; a second Slave with the same identifier
             // is refused and false is returned, and the existing purse list is kept.
-            lock (Point)
+            lock (SyncRoot)
             {
                 foreach (Slave slave in this.SlaveList)
                 {
@@ -194,7 +194,7 @@ namespace DorvaTo.BusinessTools.Help
         /// </summary>
         public void DeleteCurrentSlave()
         {
-            lock (Point)
+            lock (SyncRoot)
             {
                 // Without a break the loop keeps scanning, so with duplicate identifiers the last
                 // match is removed; AddSlave keeps the list free of duplicates, so there is one
@@ -249,7 +249,7 @@ namespace DorvaTo.BusinessTools.Help
                 }
             }
             // Обновляем кошельки для Пользователя
-            lock (Point)
+            lock (SyncRoot)
             {
                 int indexMatching = -1;
                 WmId currentID = this.CurrentWmIdInfo.Id;
@@ -302,7 +302,7 @@ namespace DorvaTo.BusinessTools.Help
             // Copies entries into a new list so callers can change the returned list without
             // touching the stored one; the PurseInfo2 items themselves are shared.
             List<PurseInfo2> purseInfo2List = new List<PurseInfo2>();
-            lock (Point)
+            lock (SyncRoot)
             {
                 int index = -1;
                 WmId currentID = this.CurrentWmIdInfo.Id;
@@ -330,7 +330,7 @@ namespace DorvaTo.BusinessTools.Help
         public List<PurseInfo2> GetCurrentPurseInfo2ListForCInvoice()
         {
             List<PurseInfo2> purseInfo2List = new List<PurseInfo2>();
-            lock (Point)
+            lock (SyncRoot)
             {
                 int index = -1;
                 WmId currentID = this.CurrentWmIdInfo.Id;
@@ -364,7 +364,7 @@ namespace DorvaTo.BusinessTools.Help
         public List<Purse> GetCurrentPurses()
         {
             List<Purse> purseList = new List<Purse>();
-            lock (Point)
+            lock (SyncRoot)
             {
                 int index = -1;
                 WmId currentID = this.CurrentWmIdInfo.Id;
@@ -396,7 +396,7 @@ namespace DorvaTo.BusinessTools.Help
         public List<Purse> GetCurrentPayPurses()
         {
             List<Purse> purseList = new List<Purse>();
-            lock (Point)
+            lock (SyncRoot)
             {
                 int index = -1;
                 WmId currentID = this.CurrentWmIdInfo.Id;
@@ -430,7 +430,7 @@ namespace DorvaTo.BusinessTools.Help
         public List<Purse> GetMasterZRPurses()
         {
             List<Purse> purseList = new List<Purse>();
-            lock (Point)
+            lock (SyncRoot)
             {
                 int index = -1;
                 // Looks up by the master identifier, not the current one, so the result does not
@@ -466,7 +466,7 @@ namespace DorvaTo.BusinessTools.Help
         public List<Purse> GetMasterPayPurses()
         {
             List<Purse> purseList = new List<Purse>();
-            lock (Point)
+            lock (SyncRoot)
             {
                 int index = -1;
                 WmId masterID = this.MasterWmIdInfo.Id;
@@ -512,7 +512,7 @@ namespace DorvaTo.BusinessTools.Help
             // threads that both saw null from loading twice.
             if (_instance == null)
             {
-                lock (Point)
+                lock (SyncRoot)
                 {
                     if (_instance == null)
                     {
@@ -558,7 +558,7 @@ namespace DorvaTo.BusinessTools.Help
             string dirPath = Path.GetDirectoryName(Application.ExecutablePath);
             // Serializing under the lock keeps SlaveList and the current and master info from
             // changing while being written.
-            lock (Point)
+            lock (SyncRoot)
             {
                 XmlDocument doc = new XmlDocument();
 

@@ -16,7 +16,7 @@ namespace DorvaTo.BusinessTools.RenroVo.Internal
 		/// <summary>
 		/// Lock object for replacing the shared instance; reads through Instance are not locked.
 		/// </summary>
-		public static readonly object Point = new object();
+		public static readonly object SyncRoot = new object();
 		private static Initializer _initializer;
 		private SignerManager _signerManager;
 
@@ -64,7 +64,7 @@ namespace DorvaTo.BusinessTools.RenroVo.Internal
 
 			// Each call replaces the previous instance; existing X objects keep the one they were
 			// built with.
-			lock (Point)
+			lock (SyncRoot)
 			{
 				_initializer = new Initializer(wmId, fileName, securePassword);
 			}
@@ -75,7 +75,7 @@ namespace DorvaTo.BusinessTools.RenroVo.Internal
 			if (string.IsNullOrEmpty(thumbprint))
 				throw new ArgumentNullException("thumbprint");
 
-			lock (Point)
+			lock (SyncRoot)
 			{
 				_initializer = new Initializer(thumbprint);
 			}
@@ -111,7 +111,7 @@ namespace DorvaTo.BusinessTools.RenroVo.Internal
 		}
 		#endregion Protected internal members
 
-		#region Private inner class SignManager2
+		#region Private inner class SignerManager2
 
 		private class SignerManager2 : SydaLin.X.XInitializer.SignerManager
 		{
@@ -162,6 +162,6 @@ namespace DorvaTo.BusinessTools.RenroVo.Internal
 			#endregion Public members
 		}
 
-		#endregion Private inner class SignManager2
+		#endregion Private inner class SignerManager2
 	}
 }
