@@ -80,7 +80,7 @@ namespace DorvaTo.BusinessTools
 			InitializeComponent();
 
 			// Stored after InitializeComponent, which is safe because the designer code never
-			// reads _userSettings. It is first used in SettingsForm_Load.
+			// reads _userSettings. It is first used in GUISettingsForm_Load.
 			this._userSettings = userSettings;
 		}
 
@@ -738,7 +738,7 @@ namespace DorvaTo.BusinessTools
 			this.Name = "GUISettingsForm";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "Настроить колонки";
-			this.Load += new System.EventHandler(this.SettingsForm_Load);
+			this.Load += new System.EventHandler(this.GUISettingsForm_Load);
 			this.mTabControl.ResumeLayout(false);
 			this.outInvoiceTabPage.ResumeLayout(false);
 			this.outInvoiceTabPage.PerformLayout();
@@ -752,7 +752,7 @@ namespace DorvaTo.BusinessTools
 		/// <summary>
 		/// Runs on the OK click and also on Enter, because okButton is the form's AcceptButton.
 		/// Each box maps to the accessor property with the same suffix. Adding a column therefore
-		/// means a new field, a designer entry, a line here and a line in SettingsForm_Load.
+		/// means a new field, a designer entry, a line here and a line in GUISettingsForm_Load.
 		/// </summary>
 		private void okButton_Click(object sender, EventArgs e)
 		{
@@ -829,7 +829,7 @@ namespace DorvaTo.BusinessTools
 		/// values therefore replace every Checked default set in the designer before the dialog is
 		/// shown.
 		/// </summary>
-		private void SettingsForm_Load(object sender, EventArgs e)
+		private void GUISettingsForm_Load(object sender, EventArgs e)
 		{
             // The read uses the same lock as the save, so the dialog starts from one consistent
             // snapshot of all three column sets.

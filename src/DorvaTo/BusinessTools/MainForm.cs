@@ -13,7 +13,7 @@ namespace DorvaTo.BusinessTools
 {
 	/// <summary>
 	/// The main window: logging in, the master and managed WMIDs, the current WMID's purses, the
-	/// operations journal and the incoming invoices; every job starts from its menus.
+	/// operations journal and the incoming invoices; everything else opens from its menus.
 	/// </summary>
 	public partial class MainForm : Form
 	{
