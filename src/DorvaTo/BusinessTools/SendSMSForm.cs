@@ -108,9 +108,9 @@ namespace DorvaTo.BusinessTools
             }
         }
 
-        private void transliterateСheckBox_CheckedChanged(object sender, EventArgs e)
+        private void transliterateCheckBox_CheckedChanged(object sender, EventArgs e)
         {
-            if (transliterateСheckBox.Checked) {
+            if (transliterateCheckBox.Checked) {
                 // 140 Latin characters fit when transliterated and 70 otherwise. The checkbox
                 // starts checked, and the designer's MaxLength of 140 matches that state.
                 messageTextBox.MaxLength = SMS_SIZE;
@@ -134,7 +134,7 @@ namespace DorvaTo.BusinessTools
 
             // выделяем переменные для потока
             string message = messageTextBox.Text;
-            if (transliterateСheckBox.Checked)
+            if (transliterateCheckBox.Checked)
             {
                 message = Translit.Get(message);
             }
@@ -230,7 +230,7 @@ namespace DorvaTo.BusinessTools
         private System.Windows.Forms.ToolStripProgressBar mToolStripProgressBar;
         private System.Windows.Forms.Timer mTimer;
         private System.ComponentModel.BackgroundWorker mBackgroundWorker;
-        private System.Windows.Forms.CheckBox transliterateСheckBox;
+        private System.Windows.Forms.CheckBox transliterateCheckBox;
         private System.Windows.Forms.Label plusLabel;
         private DorvaTo.BusinessTools.Controls.DigitBox numberDigitBox;
         private System.Windows.Forms.Label purseLabel;
@@ -254,7 +254,7 @@ namespace DorvaTo.BusinessTools
             this.purseComboBox = new System.Windows.Forms.ComboBox();
             this.plusLabel = new System.Windows.Forms.Label();
             this.numberDigitBox = new DorvaTo.BusinessTools.Controls.DigitBox();
-            this.transliterateСheckBox = new System.Windows.Forms.CheckBox();
+            this.transliterateCheckBox = new System.Windows.Forms.CheckBox();
             this.messageTextBox = new System.Windows.Forms.TextBox();
             this.phoneLabel = new System.Windows.Forms.Label();
             this.cancelButton = new System.Windows.Forms.Button();
@@ -274,7 +274,7 @@ namespace DorvaTo.BusinessTools
             this.mPanel.Controls.Add(this.purseComboBox);
             this.mPanel.Controls.Add(this.plusLabel);
             this.mPanel.Controls.Add(this.numberDigitBox);
-            this.mPanel.Controls.Add(this.transliterateСheckBox);
+            this.mPanel.Controls.Add(this.transliterateCheckBox);
             this.mPanel.Controls.Add(this.messageTextBox);
             this.mPanel.Controls.Add(this.phoneLabel);
             this.mPanel.Location = new System.Drawing.Point(14, 13);
@@ -321,18 +321,18 @@ namespace DorvaTo.BusinessTools
             this.numberDigitBox.TabIndex = 2;
             this.numberDigitBox.TextChanged += new System.EventHandler(this.numberDigitBox_TextChanged);
             // 
-            // transliterateСheckBox
+            // transliterateCheckBox
             // 
-            this.transliterateСheckBox.AutoSize = true;
-            this.transliterateСheckBox.Checked = true;
-            this.transliterateСheckBox.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.transliterateСheckBox.Location = new System.Drawing.Point(13, 140);
-            this.transliterateСheckBox.Name = "transliterateСheckBox";
-            this.transliterateСheckBox.Size = new System.Drawing.Size(110, 17);
-            this.transliterateСheckBox.TabIndex = 4;
-            this.transliterateСheckBox.Text = "Транслитерация";
-            this.transliterateСheckBox.UseVisualStyleBackColor = true;
-            this.transliterateСheckBox.CheckedChanged += new System.EventHandler(this.transliterateСheckBox_CheckedChanged);
+            this.transliterateCheckBox.AutoSize = true;
+            this.transliterateCheckBox.Checked = true;
+            this.transliterateCheckBox.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.transliterateCheckBox.Location = new System.Drawing.Point(13, 140);
+            this.transliterateCheckBox.Name = "transliterateCheckBox";
+            this.transliterateCheckBox.Size = new System.Drawing.Size(110, 17);
+            this.transliterateCheckBox.TabIndex = 4;
+            this.transliterateCheckBox.Text = "Транслитерация";
+            this.transliterateCheckBox.UseVisualStyleBackColor = true;
+            this.transliterateCheckBox.CheckedChanged += new System.EventHandler(this.transliterateCheckBox_CheckedChanged);
             // 
             // messageTextBox
             // 
